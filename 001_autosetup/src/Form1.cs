@@ -89,7 +89,7 @@ namespace auto_setup
 
             ZipHelper zip = new ZipHelper();
 
-            string target_dir_path = System.IO.Path.GetPathRoot(Application.StartupPath) + "\\ZalnotroNT";
+            string target_dir_path = System.IO.Path.Combine(System.IO.Path.GetPathRoot(Application.StartupPath), "ZalnotroNT");
 
             if (!Directory.Exists(target_dir_path))
             {
