@@ -185,7 +185,7 @@ public class AccountManager : MonoBehaviour
                 try
                 {
                     JsonData jsonData = JsonMapper.ToObject(resultStr);
-                    if(jsonData.Contains("result_code"))
+                    if(((IDictionary)jsonData).Contains("result_code"))
                     {
                         string result_code = jsonData["result_code"].ToString();
                         if (result_code == "machine_login_success")
@@ -280,7 +280,7 @@ public class AccountManager : MonoBehaviour
                                     MainManager.Instance.is_can_share_photo = is_can_share_photo;
                                 }
 
-                                if (jsonData.Contains("can_apple_pay"))
+                                if (((IDictionary)jsonData).Contains("can_apple_pay"))
                                 {
                                     if (jsonData["can_apple_pay"] != null)
                                     {

@@ -54,7 +54,7 @@ public class AutoRotateModel : MonoBehaviour
                     {
                         if (modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Functionalglasses
                           || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Myopiaglasses
-                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Normalglasses)
+                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Sunglasses)
                         {
                             int len = modelJsonManager_target.materialNameArray.Length;
                             if (!modelJsonManager_target.IsBeMaterial)
@@ -109,7 +109,7 @@ public class AutoRotateModel : MonoBehaviour
                     {
                         if (modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Functionalglasses
                           || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Myopiaglasses
-                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Normalglasses)
+                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Sunglasses)
                         {
                             int len = modelJsonManager_target.materialNameArray.Length;
                             if (!modelJsonManager_target.IsBeMaterial)
@@ -164,7 +164,7 @@ public class AutoRotateModel : MonoBehaviour
                     {
                         if (modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Functionalglasses
                           || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Myopiaglasses
-                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Normalglasses)
+                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Sunglasses)
                         {
                             int len = modelJsonManager_target.materialNameArray.Length;
                             if (!modelJsonManager_target.IsBeMaterial)
@@ -219,7 +219,7 @@ public class AutoRotateModel : MonoBehaviour
                     {
                         if (modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Functionalglasses
                           || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Myopiaglasses
-                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Normalglasses)
+                            || modelJsonManager_target.m_Type == CommodityEntityTypeManager.Entity_Sunglasses)
                         {
                             int len = modelJsonManager_target.materialNameArray.Length;
                             if (!modelJsonManager_target.IsBeMaterial)

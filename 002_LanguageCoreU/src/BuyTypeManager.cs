@@ -4,7 +4,7 @@ using System;
 /// 购物管理
 /// </summary>
 [Serializable]
-public enum BuyTypeManager
+public enum BuyActionTypeManager
 {
     //购买
     Purchase,

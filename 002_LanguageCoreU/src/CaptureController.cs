@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Helpers;
 using ScriptCoreU;
 using System.IO;
+using System.Collections;
 using LitJson;
 using UnityEngine.UI;
 
@@ -204,9 +204,9 @@ public class CaptureController : MonoBehaviour
         {
             JsonData data_1 = LitJson.JsonMapper.ToObject(callbackValue);
 
-            if (!data_1.Contains("error_message"))
+            if (!((IDictionary)data_1).Contains("error_message"))
             {
-                if (data_1.Contains("faces"))
+                if (((IDictionary)data_1).Contains("faces"))
                 {
                     JsonData data_Faces = data_1["faces"];
                     if (data_Faces.IsArray && data_Faces.Count >= 1)
@@ -292,9 +292,9 @@ public class CaptureController : MonoBehaviour
         {
             JsonData data_1 = LitJson.JsonMapper.ToObject(callbackValue);
 
-            if (!data_1.Contains("error_message"))
+            if (!((IDictionary)data_1).Contains("error_message"))
             {
-                if (data_1.Contains("results"))
+                if (((IDictionary)data_1).Contains("results"))
                 {
                     JsonData data_Faces = data_1["results"];
                     // Takes the first result's user_id with no confidence threshold, so the

@@ -3583,7 +3583,7 @@ public class ClassificationItemComponent : MonoBehaviour {
 			}else{
 				
 			}
-		}else if (classification_type == ClassificationTypeManager.Glasses) {//近视眼镜
+		}else if (classification_type == ClassificationTypeManager.GlassesType0) {//近视眼镜
 			// Myopia category: Filter_Temp is made a myopia filter if absent, null or of another
 			// category.
 			if(!MainManager.Instance.CommodityFilter.ContainsKey(CommodityFilterTypeMananger.Filter_Temp)){

@@ -1015,7 +1015,7 @@ public class CommentMainManager : MonoBehaviour
                 {
                     JsonData jd = JsonMapper.ToObject(resultStr);
 
-                    if (jd.Contains("result_code"))
+                    if (((IDictionary)jd).Contains("result_code"))
                     {
                         //无评论
                         if (jd["result_code"].ToString() == "no_comments")
@@ -1136,7 +1136,7 @@ public class CommentMainManager : MonoBehaviour
                             // When the server returns a machine token that differs from the stored
                             // one, the main UI is told to re-verify using machine_login_time. That
                             // key is read without a Contains check.
-                            if (jd.Contains("machine_verify_token") && jd["machine_verify_token"] != null && jd["machine_verify_token"].ToString() != MainManager.Instance.machine_verify_token)
+                            if (((IDictionary)jd).Contains("machine_verify_token") && jd["machine_verify_token"] != null && jd["machine_verify_token"].ToString() != MainManager.Instance.machine_verify_token)
                             {
                                 MainManager.Instance.mainUIManager.MachineVerifyToken(jd["machine_login_time"].ToString());
                             }

@@ -81,7 +81,7 @@ public class CommodityItemComponent : MonoBehaviour
             // already visible. It never decides whether the badge shows.
             if (MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_A | MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B)
             {
-                if (CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.MAILED_GOODS)
+                if (CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
                 {
                     if (Maraer_icon_rt.gameObject.activeSelf)
                     {
@@ -1819,7 +1819,7 @@ public class CommodityItemComponent : MonoBehaviour
                     // TARSIER_FALSE shows sold-out on A and the mail-goods badge on B.
                     if (MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_A | MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B)
                     {
-                        if (CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.MAILED_GOODS)
+                        if (CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
                         {
                             if (CommodityEntity.is_virtual)
                             {

@@ -18,4 +18,10 @@ public class Commodity_OrderMonomer {
     public float orderPrite;
     /// <summary> 当前订单的cmd</summary>
     public BuyTypeManager BuyState=BuyTypeManager.Purchase;
+
+    /// <summary> 深拷贝：商品实体、订单实体一并复制 </summary>
+    public Commodity_OrderMonomer Clone()
+    {
+        return ScriptCoreU.AnonymousCoreU.Clone(this);
+    }
 }

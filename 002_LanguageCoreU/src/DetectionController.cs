@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using OpenMSVulkon82;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
@@ -556,7 +555,7 @@ public class DetectionController : MonoBehaviour {
 		}
 		// Product resources are requested again only when one of these three categories is
 		// showing.
-		if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.SunglassesType1 || MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 || MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2) {
+		if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0 || MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 || MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2) {
 			StartCoroutine (MainManager.Instance.dataBaseInteractiveManager.RequestProductResources ());
 		} else {
 		}

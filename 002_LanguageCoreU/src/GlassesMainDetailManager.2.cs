@@ -20,7 +20,7 @@ public partial class GlassesMainDetailManager : MonoBehaviour {
             // NORMAL_1 and NONE items show a lower~upper range in LimitDataPanel. Every other
             // system type shows single values in LuminosityPanel. Whichever panel does not apply
             // is hidden.
-            if(current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NORMAL_1 || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE) {
+            if(current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE) {
                 if (LuminosityPanel != null) {
                     LuminosityPanel.SetActive(false);
                 }

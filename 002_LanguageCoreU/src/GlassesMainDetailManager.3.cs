@@ -636,7 +636,7 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                             // the rd range. Entity_Lens shows all three without checking has_data.
                             // Any other type keeps the template's text. Separators here are ASCII
                             // commas with labels 201 to 203.
-                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Depthglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
+                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                             {
                                 if (CommodityEntity.collocationMonomer[ii].has_data)
                                 {
@@ -1384,7 +1384,7 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                             // Example: an Entity_Myopiaglasses add-on with has_data false keeps
                             // the template's extra title, while an Entity_Lens add-on always gets
                             // all three ranges.
-                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Depthglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
+                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                             {
                                 if (CommodityEntity.collocationMonomer[ii].has_data)
                                 {
@@ -2066,7 +2066,7 @@ public partial class GlassesMainDetailManager : MonoBehaviour
 
                             // The type decides the extra title, exactly as in the other branches;
                             // types not listed keep the template text.
-                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Depthglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
+                            if (CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || CommodityEntity.collocationMonomer[ii].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                             {
                                 if (CommodityEntity.collocationMonomer[ii].has_data)
                                 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using LanguageCoreU;
 using UnityEngine.Events;
-using GLasses.View;
 
 public partial class GlassesMainDetailManager : MonoBehaviour
 {

@@ -68,7 +68,7 @@ public class GuideContentLanguageRawImage : MonoBehaviour {
         {
             // THREE_MACHINE and ONE_MACHINE use the MTX images; every other system uses the
             // TARSIER images.
-            if (MainManager.Instance.MainSystem == SystemTypeManager.THREE_MACHINE || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE)
+            if (MainManager.Instance.MainSystem == SystemTypeManager.MTX || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE)
             {
                 if (MTX_CH_Image != null)
                 {
@@ -97,7 +97,7 @@ public class GuideContentLanguageRawImage : MonoBehaviour {
         }
         else
         {
-            if (MainManager.Instance.MainSystem == SystemTypeManager.THREE_MACHINE || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE)
+            if (MainManager.Instance.MainSystem == SystemTypeManager.MTX || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE)
             {
                 if (MTX_EN_Image != null)
                 {

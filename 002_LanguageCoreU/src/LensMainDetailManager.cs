@@ -589,7 +589,7 @@ public class LensMainDetailManager : MonoBehaviour
         // touched.
         if ((LimitDataPanel.activeSelf == true && LuminosityPanel.activeSelf == false) || (LimitDataPanel.activeSelf == false && LuminosityPanel.activeSelf == true))
         {
-            if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+            if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
             {
                 if (LuminosityPanel != null)
                 {
@@ -906,7 +906,7 @@ public class LensMainDetailManager : MonoBehaviour
                 // eyes get the same index.
                 if (CommodityEntity.rd_lower_limit != 10000 && CommodityEntity.rd_upper_limit != 10000)
                 {
-                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                     {
                         if (CommodityEntity.rd_lower_limit != 0)
                         {
@@ -934,7 +934,7 @@ public class LensMainDetailManager : MonoBehaviour
                 }
                 if (CommodityEntity.as_lower_limit != 10000 && CommodityEntity.as_upper_limit != 10000)
                 {
-                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                     {
                         if (CommodityEntity.as_lower_limit != 0)
                         {
@@ -959,7 +959,7 @@ public class LensMainDetailManager : MonoBehaviour
                 }
                 if (CommodityEntity.axial_lower_limit != 10000 && CommodityEntity.axial_upper_limit != 10000)
                 {
-                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                     {
                         if (CommodityEntity.axial_lower_limit != 0)
                         {
@@ -984,7 +984,7 @@ public class LensMainDetailManager : MonoBehaviour
                 }
                 // Ordinary (or NONE) products show the full prescription input, the cart button,
                 // the limit range text and any bundle offers.
-                if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                 {
                     if (OptometryDataPanel != null)
                     {
@@ -1230,7 +1230,7 @@ public class LensMainDetailManager : MonoBehaviour
                         OpenMoreOptometryData();
                     }
                     bool WhetherTarsierSystem = MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_A || MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B;
-                    bool CurrentSystem = current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.ORDINARY || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE;
+                    bool CurrentSystem = current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE;
                     // The cart button and purchase method are offered under TARSIER_A or TARSIER_B
                     // when the product is ordinary or NONE, and under TARSIER_B when the product
                     // is TARSIER_FALSE.

@@ -164,7 +164,7 @@ public class MainManager : MonoBehaviour
         MainState = MainStateStep.InLogin;
         // Throws in Awake if the tracker object is not in the scene, because GetComponent is
         // called on the Find result.
-        DalravexTracker = GameObject.Find(ConstManager.DalravexTracker).GetComponent<Tracker>();
+        DalravexTracker = GameObject.Find(ConstManager.PanxTracker).GetComponent<Tracker>();
         VideoController = GameObject.Find("Video");
         // On the exhibition screen, try-on tracking and video are not used. The tracker and video
         // are disabled and their objects are deactivated.

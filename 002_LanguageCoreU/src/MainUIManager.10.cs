@@ -5,15 +5,13 @@ using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
 #if !(UNITY_WEBGL && UNITY_EDITOR)
-using websocket;
 #endif
-using DG.Tweening;
+using System.Collections;
 using System.Collections.Generic;
 using System;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine.EventSystems;
 using UnityEngine.Rendering;
-using Sydania;
 using LitJson;
 public partial class MainUIManager : MonoBehaviour
 {
@@ -30,11 +28,11 @@ public partial class MainUIManager : MonoBehaviour
                 try
                 {
                     JsonData jd = JsonMapper.ToObject(resultStr);
-                    if (jd.Contains("result_code"))
+                    if (((IDictionary)jd).Contains("result_code"))
                     {
                         if (jd["result_code"].ToString() == "filter_success")
                         {
-                            if (jd.Contains("machine_verify_token"))
+                            if (((IDictionary)jd).Contains("machine_verify_token"))
                             {
                                 if (jd["machine_verify_token"] != null && jd["machine_verify_token"].ToString() != MainManager.Instance.machine_verify_token)
                                 {
@@ -213,7 +211,7 @@ public partial class MainUIManager : MonoBehaviour
                                     }
                                 }
                             }
-                            if (jd.Contains("gift"))
+                            if (((IDictionary)jd).Contains("gift"))
                             {
                                 JsonData commodityEntityGift = jd["gift"];
                                 if (commodityEntityGift != null && commodityEntityGift.IsArray && commodityEntityGift.Count >= 1)
@@ -232,7 +230,7 @@ public partial class MainUIManager : MonoBehaviour
                                     }
                                 }
                             }
-                            if (jd.Contains("product_pivot_prodcut"))
+                            if (((IDictionary)jd).Contains("product_pivot_prodcut"))
                             {
                                 JsonData productPivotProdcut = jd["product_pivot_prodcut"];
                                 if (productPivotProdcut != null && productPivotProdcut.IsArray && productPivotProdcut.Count >= 1)

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Security.Cryptography;
-using Excel;
 using LanguageCoreU;
 using LitJson;
 using UnityEngine;

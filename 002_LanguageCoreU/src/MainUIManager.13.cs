@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using System;
+using System.Collections;
 using LitJson;
 
 public partial class MainUIManager : MonoBehaviour
@@ -88,7 +89,7 @@ public partial class MainUIManager : MonoBehaviour
                 // The response string is parsed only after the content and image views are shown.
                 // A non-success result then hides them again through RefundNoticeLoadFail.
                 JsonData refundNotice = JsonMapper.ToObject(str);
-                if (refundNotice.Contains("result_code"))
+                if (((IDictionary)refundNotice).Contains("result_code"))
                 {
                     if (refundNotice["result_code"].ToString() == "refund_success")
                     {

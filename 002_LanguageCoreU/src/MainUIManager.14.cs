@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Text;
-using NetworkManage;
 using System;
 using UnityEngine.EventSystems;
 using WebSocketSharp;
-using Excel;
 
 public partial class MainUIManager: MonoBehaviour {
 	/// <summary>

@@ -9,12 +9,6 @@ public partial class MainUIManager : MonoBehaviour
 {
     #region CollocationMonomerCommodityAttribute
     /// <summary>
-    /// 搭配单品商品属性框
-    /// </summary>
-    [Header("CollocationMonomerCommodityAttributePanel")]
-    public CollocationMonomerCommodityAttributeParameters m_CollocationMonomerCommodityAttribute;
-
-    /// <summary>
     /// Handles the three face-measurement dropdowns. _index picks the field: 1 is face width, 2 is
     /// temple length and 3 is nose-bridge spacing. Any other _index changes nothing. value must be
     /// a valid index into that dropdown's options, or the lookup throws.
@@ -202,7 +196,7 @@ public partial class MainUIManager : MonoBehaviour
             // Only these four entity types get PD, MPD, MPV, PV, CV, NL, CC, strabismus, PMS and
             // remarks copied. For other types those order fields keep whatever values they already
             // had.
-            if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Glasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Lens)
+            if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Lens)
             {
                 if (m_CollocationMonomerCommodityAttribute.CMCAttribute_optometry_data_PDDropdown.options[m_CollocationMonomerCommodityAttribute.CMCAttribute_optometry_data_PDDropdown.value].text.Trim() != string.Empty)
                 {

@@ -1,4 +1,3 @@
-using GoFramework.Resource;
 using LanguageCoreU;
 using LitJson;
 using System;
@@ -343,7 +342,7 @@ public partial class MainUIManager : MonoBehaviour
                     // functional glasses become MustNot. Other types become MustNot if
                     // customization is "0", otherwise Customized.
                     if (degress < collocationMonomer.rd_lower_limit || degress > collocationMonomer.rd_upper_limit) {
-                        if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Mono ||
+                        if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                              collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                             collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses) {
 
@@ -369,7 +368,7 @@ public partial class MainUIManager : MonoBehaviour
                 float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.r_sph, out degress);
                 if (degress != 10000f) {
                     if (degress < collocationMonomer.rd_lower_limit || degress > collocationMonomer.rd_upper_limit) {
-                        if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Mono ||
+                        if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                              collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                             collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses) {
 

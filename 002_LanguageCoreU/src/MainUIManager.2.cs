@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using System.Collections;
 using System.Collections.Generic;
 
 public partial class MainUIManager : MonoBehaviour
@@ -115,7 +116,7 @@ public partial class MainUIManager : MonoBehaviour
                 // back to LEGACY.
                 if (MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_A || MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B)
                 {
-                    if (resultStr[i].Contains("aisle"))
+                    if (((IDictionary)resultStr[i]).Contains("aisle"))
                     {
                         LitJson.JsonData jsonDataResult_tarsierAisleList = resultStr[i]["aisle"];
                         if (jsonDataResult_tarsierAisleList != null && jsonDataResult_tarsierAisleList.IsArray && jsonDataResult_tarsierAisleList.Count >= 1)
@@ -204,7 +205,7 @@ public partial class MainUIManager : MonoBehaviour
                 }
                 // Numeric fields use Contains before indexing, so a missing key keeps the entity's
                 // default.
-                if (resultStr[i].Contains("sell_count"))
+                if (((IDictionary)resultStr[i]).Contains("sell_count"))
                 {
                     if (resultStr[i]["sell_count"] != null)
                     {
@@ -213,7 +214,7 @@ public partial class MainUIManager : MonoBehaviour
                         sunglasses.sell_count = sell_count_temp;
                     }
                 }
-                if (resultStr[i].Contains("try_on"))
+                if (((IDictionary)resultStr[i]).Contains("try_on"))
                 {
                     if (resultStr[i]["try_on"] != null)
                     {
@@ -222,7 +223,7 @@ public partial class MainUIManager : MonoBehaviour
                         sunglasses.try_on = try_on_temp;
                     }
                 }
-                if (resultStr[i].Contains("stock"))
+                if (((IDictionary)resultStr[i]).Contains("stock"))
                 {
                     if (resultStr[i]["stock"] != null)
                     {
@@ -508,7 +509,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Gifts that are blank after trimming are dropped. The array is set only if at
                 // least one gift remains, so an all-blank list leaves entityGiftArray as it was.
                 // Kept gifts are stored untrimmed.
-                if (resultStr[i].Contains("gift"))
+                if (((IDictionary)resultStr[i]).Contains("gift"))
                 {
                     LitJson.JsonData jsonDataResult_gift_list = resultStr[i]["gift"];
                     if (jsonDataResult_gift_list != null && jsonDataResult_gift_list.IsArray && jsonDataResult_gift_list.Count >= 1)
@@ -530,7 +531,7 @@ public partial class MainUIManager : MonoBehaviour
 
                 // Each linked product becomes a selectable bundle entry, unselected at first. The
                 // key spelling "product_pivot_prodcut" must match the response exactly.
-                if (resultStr[i].Contains("product_pivot_prodcut"))
+                if (((IDictionary)resultStr[i]).Contains("product_pivot_prodcut"))
                 {
                     LitJson.JsonData jsonDataResult_product_pivot_prodcut_list = resultStr[i]["product_pivot_prodcut"];
                     if (jsonDataResult_product_pivot_prodcut_list != null && jsonDataResult_product_pivot_prodcut_list.IsArray && jsonDataResult_product_pivot_prodcut_list.Count >= 1)

@@ -11,11 +11,11 @@ public partial class MainUIManager : MonoBehaviour
 	/// <summary>
 	/// Builds one product record per element of resultStr and appends each to the scrolling panel.
 	/// Does nothing unless resultStr is a JSON array and the current entity type is
-	/// Entity_Sunglasses.
+	/// GlassesType0 (myopia glasses).
 	/// </summary>
 	public void CommodityFilter_Myopiaglasses(JsonData resultStr)
 	{
-		if (resultStr != null && resultStr.IsArray && MainManager.Instance.classification_commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses)
+		if (resultStr != null && resultStr.IsArray && MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0)
 		{
 			LoopCommodityController loopCommodityController = MainManager.Instance.mainUIManager.CommodityPanel_2.GetComponent<LoopCommodityController>();
 			// Make sure a filter entry exists and is not null before start_index is read or

@@ -5,16 +5,12 @@ using UnityEngine.UI;
 using System;
 using System.Xml.Serialization;
 using LitJson;
-using HaraldFischer.OpenMSVulkon82;
 using IWshRuntimeLibrary;
-using Excel;
 
-using UnityStandardAssets.ImageEffects;
 
 using Object = UnityEngine.Object;
 using ZXing;//使用二維碼
 using ZXing.QrCode;
-using Jacovone.AssetBundleMagic;
 using UnityEngine.EventSystems;
 using Random=UnityEngine.Random;
 

@@ -7,12 +7,6 @@ using LitJson;
 
 public partial class MainUIManager : MonoBehaviour
 {
-    public GameObject CommodityItem;
-    public GameObject CommodityItem_parent;
-    [Header("CommodityPanel_1")]
-    public GameObject CommodityPanel_1;
-    public GameObject CommodityContent_1_parent;
-
     public void CommodityFilter_Beautyglasses(JsonData resultStr)
     {
         // The whole load is skipped unless the current classification is beauty contact lenses.

@@ -7,18 +7,8 @@ using UnityEngine.UI;
 
 using LitJson;
 
-using AudioManager;
 
 public partial class MainUIManager : MonoBehaviour {
-
-    public GameObject     CommodityItem;
-    public GameObject     CommodityItem_parent;
-
-    //★===================★
-    [Header("CommodityPanel_1")]
-    //★===================★
-    public GameObject   CommodityPanel_1;
-    public GameObject   CommodityContent_1_parent;
 
     //护理商品
     public void CommodityFilter_Nursing(JsonData resultStr)

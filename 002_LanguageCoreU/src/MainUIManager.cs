@@ -59,10 +59,10 @@ public partial class MainUIManager : MonoBehaviour
 	public GameObject NoticeBox;
 
 	[Header("Quit")]//退出
-	public Button SOLVITRA_QuitButton;//退出按钮
+	public Button MTX_QuitButton;//退出按钮
 	public Button AB_QuitButton;//退出按钮
 	public GameObject QuitPanel;//退出说明界面
-	public GameObject SOLVITRA_QuitPanel;//退出说明界面
+	public GameObject MTX_QuitPanel;//退出说明界面
 	public GameObject AB_QuitPanel;//退出说明界面
 
 	[Header("ReplenishmentLogin")]//补单
@@ -182,11 +182,11 @@ public partial class MainUIManager : MonoBehaviour
 		{
 			CommodityPanel_3.gameObject.SetActive (false);
 		}
-		if (SOLVITRA_QuitButton != null)
+		if (MTX_QuitButton != null)
 		{
 			// Both quit buttons call the same handler, so either one can be left unassigned in the
 			// inspector without changing the quit behaviour of the other.
-			SOLVITRA_QuitButton.GetComponent<Button>().onClick.AddListener(() =>
+			MTX_QuitButton.GetComponent<Button>().onClick.AddListener(() =>
 			{
 				QuitEventTrigger();
 			});

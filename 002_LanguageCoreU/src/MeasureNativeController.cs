@@ -1,5 +1,3 @@
-using GoFramework.Resource;
-using Panocular.Unity;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
@@ -20,18 +18,18 @@ public class MeasureNativeController : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (IsUseMeasureNative && (MainManager.Instance.PanxTracker != null) &&
-             MainManager.Instance.PanxTracker.TrackerStatus == 1) {
+        if (IsUseMeasureNative && (MainManager.Instance.DalravexTracker != null) &&
+             MainManager.Instance.DalravexTracker.TrackerStatus == 1) {
             // The scale reference is fixed at 100 here rather than taken from GetBankStrip, so the
             // guard below always passes.
             double bankStrip = 100;
             if (bankStrip > 0) {
-                get_PD(MainManager.Instance.PanxTracker, bankStrip);
+                get_PD(MainManager.Instance.DalravexTracker, bankStrip);
             }
         }
     }
     double GetBankStrip(Tracker tracker) {
-        return MainManager.Instance.PanxTracker.GetBankStrip();
+        return MainManager.Instance.DalravexTracker.GetBankStrip();
     }
     //获取左右眼深度比例
     float get_eps(Tracker tracker) {
@@ -44,7 +42,7 @@ public class MeasureNativeController : MonoBehaviour {
     void get_PD(Tracker tracker, double bankStrip, float eps = 0) {
 
         // Asking for two index pairs returns two 3D points packed as six floats, x y z then x y z.
-        float[] arr = MainManager.Instance.PanxTracker.GetFeaturePoints3D(new int[] { 3, 5, 3, 6 });
+        float[] arr = MainManager.Instance.DalravexTracker.GetFeaturePoints3D(new int[] { 3, 5, 3, 6 });
         Vector3 R_1 = new Vector3(arr[0], arr[1], arr[2]);
         Vector3 R_2 = new Vector3(arr[3], arr[4], arr[5]);
         // The distance is multiplied by 1000, for example 0.064 becomes 64. That is then scaled by

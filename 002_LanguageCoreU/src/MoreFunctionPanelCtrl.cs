@@ -162,7 +162,7 @@ public class MoreFunctionPanelCtrl : MonoBehaviour {
                 isOpen              = true;
                 // The menu works only for the three glasses categories; isUse is set only when the
                 // menu opens, so it keeps that value until the next open.
-                if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.Glasses ||
+                if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0 ||
                    MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 ||
                    MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2 )
                 {
@@ -381,7 +381,7 @@ public class MoreFunctionPanelCtrl : MonoBehaviour {
         // 3, which matches the release colour below.
         if (isUse == true)
         {
-            if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.Glasses ||
+            if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0 ||
                MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 ||
                MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2 ||
 				( MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.BeautyContactLenses && go == MoreMenuButton3.gameObject) )
@@ -396,7 +396,7 @@ public class MoreFunctionPanelCtrl : MonoBehaviour {
     {
         if (isUse == true)
         {
-            if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.Glasses ||
+            if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0 ||
                MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 || 
                MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2 ||
 				( MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.BeautyContactLenses && go == MoreMenuButton3.gameObject) )

@@ -636,7 +636,7 @@ public class NursingMainDetailManager : MonoBehaviour {
                             item.transform.FindChild("MonomerCloneClone/CollocationMonomerImage/CollocationMonomer_Details").GetComponent<Button>().onClick.AddListener(() => { MainManager.Instance.dataBaseInteractiveManager.reqCollocationMonomerProductDetails(commodityEntity.collocationMonomer[index]); });
                             item.transform.FindChild("MonomerCloneClone/CollocationMonomerMainTitleText").GetComponent<Text>().text = commodityEntity.collocationMonomer[m_index].first_title.Trim().Replace(" ", "　");
 
-                            if (commodityEntity.collocationMonomer[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Eyewear ||
+                            if (commodityEntity.collocationMonomer[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                                 commodityEntity.collocationMonomer[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                                 commodityEntity.collocationMonomer[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                             {
@@ -957,7 +957,7 @@ public class NursingMainDetailManager : MonoBehaviour {
         {
             collocationMonomer.collocationMonomer_OrderAttribute = new CollocationMonomer_OrderAttribute();
             // has_cyl rule: these frame types get it only when has_data is set.
-            if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Eyewear ||
+            if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                         collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                         collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
             {
@@ -1041,7 +1041,7 @@ public class NursingMainDetailManager : MonoBehaviour {
 
                                 // These types are charged per unit by the colour's count. Example:
                                 // price 20 with count 3 adds 60.
-                                if (collocationMonomerArray[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Eyewear ||
+                                if (collocationMonomerArray[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                                     collocationMonomerArray[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                                     collocationMonomerArray[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses ||
                                     collocationMonomerArray[m_index].collocationMonomerType == CommodityEntityTypeManager.Entity_Nursing)

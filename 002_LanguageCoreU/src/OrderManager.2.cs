@@ -1,8 +1,5 @@
 using LitJson;
-using Myopia;
-using OpenMSVulkon82;
 using System.Runtime.CompilerServices;
-using Excel;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

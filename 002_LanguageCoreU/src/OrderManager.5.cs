@@ -18,7 +18,7 @@ public partial class OrderManager : MonoBehaviour {
 				Debug.Log(resultStr);
 
 				JsonData jsonData = JsonMapper.ToObject (resultStr);
-				if (jsonData.Contains ("result_code")) {
+				if (((IDictionary)jsonData).Contains("result_code")) {
 					if (jsonData ["result_code"].ToString () != "get_orderId_success") {
 
 						//当后台发现下单的时候还有库存不足的商品时给出提示
@@ -70,7 +70,7 @@ public partial class OrderManager : MonoBehaviour {
 					// A machine_verify_token different from the local one hands control to the
 					// verify flow instead of showing payment. That flow reads machine_login_time,
 					// so the response must carry it whenever the token differs.
-					if(jsonData.Contains("machine_verify_token") && jsonData["machine_verify_token"] != null && jsonData["machine_verify_token"].ToString() != MainManager.Instance.machine_verify_token)
+					if(((IDictionary)jsonData).Contains("machine_verify_token") && jsonData["machine_verify_token"] != null && jsonData["machine_verify_token"].ToString() != MainManager.Instance.machine_verify_token)
 					{
 						IsSubmit = true;
 						MainManager.Instance.mainUIManager.MachineVerifyToken(jsonData["machine_login_time"].ToString());
@@ -94,14 +94,14 @@ public partial class OrderManager : MonoBehaviour {
 					if (jsonData["order_id"] != null) {
 						order_id = jsonData["order_id"].ToString ();
 					}
-					if (jsonData.Contains("trade_no") && jsonData["trade_no"] != null) {
+					if (((IDictionary)jsonData).Contains("trade_no") && jsonData["trade_no"] != null) {
 						trade_no = jsonData["trade_no"].ToString ();
 					} else {
 						// A missing trade_no is stored as "-1" rather than null, so TradeNo always
 						// holds a string after a successful order.
 						trade_no = "-1";
 					}
-					if (jsonData.Contains ("apple_pay_url") && jsonData ["apple_pay_url"] != null) {
+					if (((IDictionary)jsonData).Contains("apple_pay_url") && jsonData ["apple_pay_url"] != null) {
 						apple_pay_url = jsonData ["apple_pay_url"].ToString ();
 					}
 
@@ -364,7 +364,7 @@ public partial class OrderManager : MonoBehaviour {
 			if(www.error == null) {
 				try {
 					JsonData jsonData = JsonMapper.ToObject(www.text);
-					if (jsonData.Contains("error")) {
+					if (((IDictionary)jsonData).Contains("error")) {
 						// Only error "0" counts as success. Any other value goes to the message
 						// branch below.
 						if (jsonData["error"]!= null && jsonData["error"].ToString() == "0") {
@@ -416,7 +416,7 @@ public partial class OrderManager : MonoBehaviour {
 							print(jsonData["message"].ToString());
 
 							//如果是上下机柜同时请求API时返回的信息并非code
-							if (MainManager.Instance.MainSystem == SystemTypeManager.VEN000003 || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE) {
+							if (MainManager.Instance.MainSystem == SystemTypeManager.MTX || MainManager.Instance.MainSystem == SystemTypeManager.ONE_MACHINE) {
 								if (!hasApplePay) {
 									if (Wechat_Error != null) {
 										Wechat_Error.text = jsonData["message"].ToString() + string.Empty;
@@ -437,7 +437,7 @@ public partial class OrderManager : MonoBehaviour {
 				reqTime--;
 				if(reqTime > 0) {
 					StartCoroutine(getWechatQrcode(order_id,qrcode,current_QrcodeTemplate,reqTime));
-				} else if (current_QrcodeTemplate == QrcodeTemplateTypeMananger.STANDEN_PAYMENT) {
+				} else if (current_QrcodeTemplate == QrcodeTemplateTypeMananger.SCANCODE_PAYMENT) {
 					if (!hasApplePay) {
 						if (Wechat_Error != null) {
 							if (LanguageCore.Instance.Language.language == "Chinese") {

@@ -8,7 +8,6 @@
  * shared orderMonomer field, which must be assigned before LoadOrderData runs.
  */
 using LanguageCoreU;
-using OpenMSVulkon82;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -161,12 +160,12 @@ public class OrderSubmitController : MonoBehaviour
             // The related-product row is considered only for the three frame kinds and for lens
             // orders. Transparentglasses, Beautyglasses, Nursing and other types skip straight to
             // the gifts.
-            if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Non ||
+            if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses ||
                     orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                     orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses ||
                     orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Lens)
             {
-                if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Non ||
+                if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses ||
                     orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                     orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses)
                 {
@@ -290,7 +289,7 @@ public class OrderSubmitController : MonoBehaviour
             // Entity_Non branch. The entity is read as CommodityEntity_Sunglasses and the order as
             // CommodityOrder_Frame. The as casts give null when the object is another class, so
             // the type code must match the classes actually stored.
-            if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Non)
+            if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses)
             {
                 CommodityEntity_Sunglasses CEntity = orderMonomer.CommodityEntity as CommodityEntity_Sunglasses;
                 CommodityOrder_Frame COrder = orderMonomer.CommodityOrder as CommodityOrder_Frame;
@@ -597,7 +596,7 @@ public class OrderSubmitController : MonoBehaviour
             // Frame-type item (Entity_Non). Measurements come from
             // collocationMonomer_OrderAttribute. When that attribute is null, the block is hidden
             // rather than built.
-            if (orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Non)
+            if (orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses)
             {
                 if (orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomer_OrderAttribute != null)
                 {
@@ -1102,7 +1101,7 @@ public class OrderSubmitController : MonoBehaviour
                 // and the order is cast to the class that type stores.
                 if (intValue.Length == 1)
                 {
-                    if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Non)
+                    if (orderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses)
                     {
                         // Entity_Non main product. The entity cast is not read further here, and
                         // all values come from the CommodityOrder_Frame.
@@ -1895,7 +1894,7 @@ public class OrderSubmitController : MonoBehaviour
                     // collocationMonomer_OrderAttribute, dereferenced without a null check;
                     // MadeImage2 passes intValue here only after confirming that attribute is
                     // non-null.
-                    if (orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Non ||
+                    if (orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
                     orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
                     orderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                     {

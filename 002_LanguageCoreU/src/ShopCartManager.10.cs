@@ -281,7 +281,7 @@ public void LoadLookOptometryParameters(Commodity_OrderMonomer commodity_OrderMo
 						} else {
 							// The label comes from the language table by key, with the literal
 							// string as the fallback when the key is missing.
-							m_LookOptometryParameters.LookOptometryDate_optometry_type.text = Assets.Scripts.LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.WaitingForOptometry", "等待验光");
+							m_LookOptometryParameters.LookOptometryDate_optometry_type.text = LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.WaitingForOptometry", "等待验光");
 						}
 						m_LookOptometryParameters.LookOptometryDate_MoreOptometryData.SetActive (false);
 					} else {
@@ -289,12 +289,12 @@ public void LoadLookOptometryParameters(Commodity_OrderMonomer commodity_OrderMo
 							// is_myopic is read only when is_fillin is true. Unfilled data always
 							// shows the waiting label, whatever is_myopic holds.
 							if (commodity_OrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomer_OrderAttribute.is_myopic) {
-								m_LookOptometryParameters.LookOptometryDate_optometry_type.text = Assets.Scripts.LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.Myopic", "近视用");
+								m_LookOptometryParameters.LookOptometryDate_optometry_type.text = LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.Myopic", "近视用");
 							} else {
-								m_LookOptometryParameters.LookOptometryDate_optometry_type.text = Assets.Scripts.LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.Hyperopia", "远视用");
+								m_LookOptometryParameters.LookOptometryDate_optometry_type.text = LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.Hyperopia", "远视用");
 							}
 						} else {
-							m_LookOptometryParameters.LookOptometryDate_optometry_type.text = Assets.Scripts.LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.WaitingForOptometry", "等待验光");
+							m_LookOptometryParameters.LookOptometryDate_optometry_type.text = LanguageCoreU.LanguageCore.Instance.GetValueByKey ("Main.Detail.WaitingForOptometry", "等待验光");
 						}
 
 						// Each extended field below is a right/left pair, except pv, which is a

@@ -1,9 +1,7 @@
 using UnityEngine;
-using OMS;
 using ScriptCoreU;
 using System;
 using System.Collections.Generic;
-using OpenMSVulkon82;
 using LitJson;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
@@ -75,7 +73,7 @@ public partial class ShopCartManager : MonoBehaviour {
             // Option and prescription data are gathered only for NONE and TARSIER_ZERO products.
             // Every other type falls to the single-piece path below.
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 // The cast throws if has_limit_data is null, so the detail manager must set it
                 // before this runs.
@@ -292,7 +290,7 @@ public partial class ShopCartManager : MonoBehaviour {
                 temp.orderPrite = (float.Parse(temp.CommodityEntity.promotion_sale_price) * temp.CommodityOrder.count);
             }
         }
-        else if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType3)
+        else if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0)
         {
             GlassesMainDetailManager tempManager = MainManager.Instance.mainDetailManager.GlassesMainDetailPanel.GetComponent<GlassesMainDetailManager>();
             temp.CommodityOrder = new CommodityOrder_Frame();
@@ -326,7 +324,7 @@ public partial class ShopCartManager : MonoBehaviour {
             }
 
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 tempOrder.has_limit_data = (bool)tempManager.has_limit_data;
                 if (tempOrder.has_limit_data)
@@ -545,7 +543,7 @@ public partial class ShopCartManager : MonoBehaviour {
             }
 
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 tempOrder.has_limit_data = (bool)tempManager.has_limit_data;
                 if (tempOrder.has_limit_data)
@@ -737,11 +735,11 @@ public partial class ShopCartManager : MonoBehaviour {
             CommodityEntity_Transparentglasses tempEntity = temp.CommodityEntity as CommodityEntity_Transparentglasses;
             CommodityOrder_Invisibleglasses tempOrder = temp.CommodityOrder as CommodityOrder_Invisibleglasses;
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 // OptometryData_FillIn is read as a nullable flag here. A null value means no
                 // prescription is recorded.
-                tempOrder.has_optometry = tempManager.OptometryData_FillIn != null ? (bool)tempManager.OptometryData_FillIn : false;
+                tempOrder.has_optometry = tempManager.OptometryData_FillIn != null ? tempManager.OptometryData_FillIn.isOn : false;
                 tempOrder.has_myopic = true;
 
                 // Both eye quantity boxes are parsed without a trim, and int.Parse throws on empty
@@ -911,7 +909,7 @@ public partial class ShopCartManager : MonoBehaviour {
             }
 
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 // Unlike the transparent lens branch, this reads isOn directly and does not guard
                 // against OptometryData_FillIn being null.
@@ -1063,7 +1061,7 @@ public partial class ShopCartManager : MonoBehaviour {
             }
 
             if (tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            tempEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 tempOrder.has_optometry = tempManager.OptometryData_Myopic.isOn || tempManager.OptometryData_Hyperopia.isOn;
                 tempOrder.has_myopic = tempManager.OptometryData_Myopic.isOn;
@@ -1269,7 +1267,7 @@ public partial class ShopCartManager : MonoBehaviour {
             temp.CommodityOrder = new CommodityOrder_Nursing();            
 
             if (temp.CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.NONE ||
-            temp.CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.TARSIER_ZERO)
+            temp.CommodityEntity.commodityEntity_SystemType == CommodityEntityForSystemTypeManager.LEGACY)
             {
                 // Nursing supplies have no prescription or colour. The quantity comes straight
                 // from the box, and the same parse rule applies.

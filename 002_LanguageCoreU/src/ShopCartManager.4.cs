@@ -38,7 +38,7 @@ public partial class ShopCartManager : MonoBehaviour {
 		} else {
 			// Only frame-type items carry these measurements. The cast below holds only for these
 			// three types; for any other type the choice is dropped.
-			if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Solidframe || commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses || commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses) {
+			if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses || commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses || commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses) {
 				CommodityOrder_Frame _commodityOrder_Frame = (CommodityOrder_Frame)commodity_OrderMonomer.CommodityOrder;
 				if (_index == 1) {
 					if (m_ShopCartAttributeParameters.ShopCartAttribute_FaceWidthDropdown.options [value].text.Trim () != string.Empty) {
@@ -73,7 +73,7 @@ public partial class ShopCartManager : MonoBehaviour {
 			// Items that cannot be bought or are out of stock never reach the callback, so their
 			// edits are discarded.
 			if (_copyOrderMonomer.BuyState != BuyTypeManager.MustNot && _copyOrderMonomer.BuyState != BuyTypeManager.StockNo) {
-				if (_copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Solidframe || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Nursing) {
+				if (_copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses || _copyOrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Nursing) {
 					// int.Parse throws on a blank or non-numeric label, so the quantity label must
 					// always hold digits.
 					_copyOrderMonomer.CommodityOrder.count = int.Parse (m_ShopCartAttributeParameters.ShopCartAttribute_selectNumber_style1_selectNumber.text.Trim ());
@@ -116,7 +116,7 @@ public partial class ShopCartManager : MonoBehaviour {
 			if (_copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomer_OrderAttribute.BuyState != BuyTypeManager.MustNot && _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomer_OrderAttribute.BuyState != BuyTypeManager.StockNo) {
 				// The add-on types listed here trigger a full recount of the package; other types
 				// keep the package totals as they were. The order price is refreshed either way.
-				if (_copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Solidframe || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Beautyglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Lens) {
+				if (_copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Beautyglasses || _copyOrderMonomer.CommodityEntity.collocationMonomer [intValue [1]].collocationMonomerType == CommodityEntityTypeManager.Entity_Lens) {
 					float _collocationMonomer_packagePrice = 0;
 					float _collocationMonomer_originalPrice = 0;
 					List<CommodityEntity_CollocationMonomer> _collocationMonomer = _copyOrderMonomer.CommodityEntity.collocationMonomer;
@@ -135,7 +135,7 @@ public partial class ShopCartManager : MonoBehaviour {
 											float.TryParse (_collocationMonomer [i].colorArray [j].price, out _price_);
 											float _promotion_sale_price = 0;
 											float.TryParse (_collocationMonomer [i].sale_price, out _promotion_sale_price);
-											if (_collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Solidframe || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Nursing) {
+											if (_collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses || _collocationMonomer [i].collocationMonomerType == CommodityEntityTypeManager.Entity_Nursing) {
 												// Frame-type add-ons are multiplied by the colour
 												// entry's count.
 												_collocationMonomer_packagePrice += _price_ * _collocationMonomer [i].colorArray [j].count;

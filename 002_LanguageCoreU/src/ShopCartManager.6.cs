@@ -68,7 +68,7 @@ public partial class ShopCartManager : MonoBehaviour
             // The bundled item's own BuyState sets the header buttons, not the main item's.
             ShopCartAttributePanelHead_button_state(commodity_OrderMonomer.CommodityEntity.collocationMonomer[intValue[1]].collocationMonomer_OrderAttribute.BuyState);
         }
-        else if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.EntityType.entity_frame ||
+        else if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses ||
                 commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
             commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses)
         {
@@ -232,7 +232,7 @@ public partial class ShopCartManager : MonoBehaviour
                     = string.Empty;
             }
         }
-        else if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.EntityType.entity_frame ||
+        else if (commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Sunglasses ||
             commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Myopiaglasses ||
             commodity_OrderMonomer.CommodityEntity.commodityEntityType == CommodityEntityTypeManager.Entity_Functionalglasses)
         {

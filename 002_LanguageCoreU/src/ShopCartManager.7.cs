@@ -9,7 +9,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Excel;
 using LanguageCoreU;
 
 public partial class ShopCartManager : MonoBehaviour

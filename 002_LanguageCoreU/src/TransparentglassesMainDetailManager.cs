@@ -534,7 +534,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
         {
             // Same split as in LoadDataForPanel. True or NONE items show the prescription range,
             // all others show the light transmission value.
-            if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.True || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+            if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
             {
                 if (LuminosityPanel != null)
                 {
@@ -778,7 +778,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                 //验光度数-下拉控件数据配置
                 if (CommodityEntity.rd_lower_limit != 10000 && CommodityEntity.rd_upper_limit != 10000)
                 {
-                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.True || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                    if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                     {
                         // A lower limit of 0 keeps the index from InitPanel, which is 0. Otherwise
                         // the first option whose text equals the lower limit is selected for both
@@ -815,7 +815,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                 LanguageText PromptlyBuyItNowLanguageText = PromptlyBuyItNowButton.GetComponentInChildren<LanguageText>();
                 Text PromptlyBuyItNowText = PromptlyBuyItNowButton.GetComponentInChildren<Text>();
                 // True or NONE items take a prescription and can go in the cart.
-                if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.True || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
+                if (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)
                 {
                     if (OptometryDataPanel != null && !OptometryDataPanel.gameObject.activeSelf)
                     {
@@ -1074,7 +1074,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                     // TARSIER_B and the item is True or NONE. They are also offered for a
                     // TARSIER_FALSE item on TARSIER_B.
                     if (((MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_A || MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B)
-                        && ((current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.True || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)))
+                        && ((current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_TRUE || current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.NONE)))
                         || (current_commodityItemForSystemType == CommodityEntityForSystemTypeManager.TARSIER_FALSE && MainManager.Instance.MainSystem == SystemTypeManager.TARSIER_B))
                     {
                         ShopCartButton.gameObject.SetActive(true);

@@ -135,7 +135,7 @@ public class TryAreaManager : MonoBehaviour
     void FixedUpdate()
     {
         // Nothing is handled while the main state is Default, including the tracking-loss reset.
-        if (MainManager.Instance.MainState == MainManager.State.Default)
+        if (MainManager.Instance.MainState == MainStateStep.InLogin)
         {
             return;
         }
@@ -646,7 +646,7 @@ public class TryAreaManager : MonoBehaviour
                                 }
                             }
                         }
-                        else if (MainManager.Instance.TryTypeState == TryTypeManager.EasyTry)
+                        else if (MainManager.Instance.TryTypeState == TryTypeManager.OneTry)
                         {
                             // EasyTry always pinches TryModel_1, wherever the fingers are.
                             if (MainManager.Instance.tryManager.TryModel_1 != null)
@@ -746,7 +746,7 @@ public class TryAreaManager : MonoBehaviour
                                 }
                             }
                         }
-                        else if (MainManager.Instance.TryTypeState == TryTypeManager.EasyTry)
+                        else if (MainManager.Instance.TryTypeState == TryTypeManager.OneTry)
                         {
                             if (MainManager.Instance.tryManager.TryModel_1 != null)
                             {
@@ -783,7 +783,7 @@ public class TryAreaManager : MonoBehaviour
                         // rect.
                         if (OnGetVector.x > TryAreaRect_x && OnGetVector.x < TryAreaRect_x + TryAreaRect_w && OnGetVector.y > TryAreaRect_y && OnGetVector.y < TryAreaRect_y + TryAreaRect_h)
                         {
-                            if (MainManager.Instance.TryTypeState == TryTypeManager.EasyTry)
+                            if (MainManager.Instance.TryTypeState == TryTypeManager.OneTry)
                             {
                                 // In EasyTry a swipe must cover a quarter of the try width.
                                 // Example: with a width of 1080 that is 270 px. A swipe to the

@@ -49,7 +49,7 @@ public class TryForContrastController : MonoBehaviour
         // Taking the None branch means comparison is being left; every other state means it is
         // being entered. The same method serves both directions, so the state must already be
         // updated by the caller before this runs.
-        if (MainManager.Instance.TryTypeState == TryTypeState.None)
+        if (MainManager.Instance.TryTypeState == TryTypeManager.OneTry)
         {
             if (ContrastMainPanel != null)
             {

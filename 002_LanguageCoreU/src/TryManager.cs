@@ -825,7 +825,7 @@ public class TryManager : MonoBehaviour
                     }
                 }
             }
-            else if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType)
+            else if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0)
             {
                 CommodityEntity_Myopiaglasses entity_Myopiaglasses = MainManager.Instance.CommodityEntity as CommodityEntity_Myopiaglasses;
                 if (entity_Myopiaglasses != null
@@ -1117,7 +1117,7 @@ public class TryManager : MonoBehaviour
                     }
                 }
             }
-            else if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType)
+            else if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0)
             {
                 CommodityEntity_Myopiaglasses entity_Myopiaglasses = MainManager.Instance.CommodityEntity as CommodityEntity_Myopiaglasses;
                 if (entity_Myopiaglasses != null
@@ -1323,7 +1323,7 @@ public class TryManager : MonoBehaviour
                 }
             }
         }
-        else if (type == ClassificationTypeManager.GlassesType)
+        else if (type == ClassificationTypeManager.GlassesType0)
         {
             CommodityEntity_Myopiaglasses entity_Myopiaglasses = MainManager.Instance.CommodityEntity as CommodityEntity_Myopiaglasses;
             if (entity_Myopiaglasses != null

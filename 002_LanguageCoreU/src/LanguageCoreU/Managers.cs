@@ -19,6 +19,7 @@ public enum ClassificationTypeManager
     Lens,
     NursingSupplies,
     None,
+    EyeglassFrameType = GlassesType0,
 };
 
 /// <summary>
@@ -165,11 +166,12 @@ public enum CommodityFilterStateMananger { Load_start, Load_true, Load_false, Lo
 
 
 public enum CommodityEntityTypeManager { Entity_Sunglasses, Entity_Myopiaglasses, Entity_Functionalglasses,
-                                         Entity_Transparentglasses, Entity_Beautyglasses, Entity_Lens, Entity_Nursing, Entity_None};
+                                         Entity_Transparentglasses, Entity_Beautyglasses, Entity_Lens, Entity_Nursing, Entity_None,
+                                         Entity_Frame = Entity_Sunglasses};
 
 
 #region Try type enum
-public enum TryTypeManager { OneTry, MoreTry, Try2D, Try3D };
+public enum TryTypeManager { OneTry, MoreTry, Try2D, Try3D, SingleTry = OneTry };
 
 /// <summary>
 /// 模特套件预览激活状态管理
@@ -184,7 +186,7 @@ public enum ModeltoActiveStateManager
 #endregion
 
 #region 系统类型   MTX or ONE_MACHIE or TRASIER
-public enum SystemTypeManager { MTX, ONE_MACHINE, TARSIER_A, TARSIER_B };
+public enum SystemTypeManager { MTX, ONE_MACHINE, TARSIER_A, TARSIER_B, Lorvabex = MTX };
 
 /// <summary>
 /// 主要用在：主界面(isshowed_如果是Ture进入游戏平台主界面，如果是False进入到调框机主界面)

@@ -1,0 +1,74 @@
+// Part of the stand-in for the Unity engine: the host API the Player program and the tests drive the stand-in with.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class PlayerHost
+	{
+		public static Action<string> Log = s => Console.Out.WriteLine(s);
+
+		// Destroys every object, resets the clock, the coroutines and invokes; points Application's folders at dataFolder.
+		public static void Reset(string dataFolder)
+		{
+			PlayerLoop.Reset();
+			Application.SetDataFolder(dataFolder);
+		}
+
+		// A scene object in "loading" mode: its components wait for LoadScene's Awake.
+		public static GameObject CreateSceneObject(string name, Transform parent, params Type[] components)
+		{
+			PlayerLoop.s_Loading = true;
+			var go = new GameObject(name);
+			if (parent != null) go.transform.SetParent(parent, false);
+			foreach (Type t in components) go.AddComponent(t);
+			return go;
+		}
+
+		// Fills the serialized fields, then Awake/OnEnable (executionOrder's types first, in that order), then Start.
+		public static void LoadScene(params Type[] executionOrder)
+		{
+			PlayerLoop.s_Loading = true;
+			try { SceneFill.FillScene(); }
+			finally { PlayerLoop.s_Loading = false; }
+			Func<MonoBehaviour, int> rank = mb =>
+			{
+				int i = Array.FindIndex(executionOrder, t => t.IsInstanceOfType(mb));
+				return i < 0 ? executionOrder.Length : i;
+			};
+			MonoBehaviour[] order = PlayerLoop.s_Behaviours.OrderBy(rank).ToArray();
+			foreach (MonoBehaviour mb in order) PlayerLoop.AwakeAndEnable(mb);
+			PlayerLoop.RunStarts(order);
+		}
+
+		public static void RunFrame(float deltaTime = 1f / 30)
+		{
+			PlayerLoop.RunFrame(deltaTime);
+			// something waits on the network: give its thread a moment (returns at once when it answers)
+			if (PlayerLoop.NetworkPending) PlayerLoop.s_NetSignal.WaitOne(5);
+		}
+
+		public static void Run(float seconds)
+		{
+			float end = Time.s_UnscaledTime + seconds;
+			while (Time.s_UnscaledTime < end - 1e-4f) RunFrame();
+		}
+
+		public static bool RunUntil(Func<bool> condition, float maxSeconds)
+		{
+			float end = Time.s_UnscaledTime + maxSeconds;
+			Stopwatch real = Stopwatch.StartNew();
+			while (!condition())
+			{
+				if (Time.s_UnscaledTime >= end || real.Elapsed.TotalSeconds > maxSeconds + 10) return false;
+				RunFrame();
+			}
+			return true;
+		}
+
+		public static IEnumerable<GameObject> AllObjects { get { return PlayerLoop.AllGameObjects(); } }
+	}
+}
