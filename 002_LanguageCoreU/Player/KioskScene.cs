@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// What the kiosk's Unity scene gives the scripts: its objects by the names the code looks up, with
@@ -14,7 +15,7 @@ public static class KioskScene
 	// The shipped data (language files, luminosity.xml, COM.txt), copied beside the player by its build.
 	public static string ShippedAssets
 	{
-		get { return Path.Combine(Path.GetDirectoryName(typeof(KioskScene).Assembly.Location), "Assets"); }
+		get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets"); }
 	}
 
 	/// <summary>
@@ -46,33 +47,96 @@ public static class KioskScene
 		PlayerHost.Reset(dataFolder);
 		PointServersAt(server);
 
+		PlayerHost.CreateSceneObject("EventSystem", null, typeof(UnityEngine.EventSystems.EventSystem));
 		PlayerHost.CreateSceneObject(ConstManager.PanxTracker, null, typeof(Tracker));
 		PlayerHost.CreateSceneObject("Video", null, typeof(VideoController));
 		foreach (string camera in new[] { "MainCamera", "VideoCamera" })
 			for (int i = 1; i <= 4; i++) PlayerHost.CreateSceneObject(camera + "0" + i, null, typeof(Camera));
-		PlayerHost.CreateSceneObject(ConstManager.CaptureScreenshotCamera, null, typeof(Camera));
+		Camera capture = PlayerHost.CreateSceneObject(ConstManager.CaptureScreenshotCamera, null, typeof(Camera)).GetComponent<Camera>();
+		capture.targetTexture = new RenderTexture(1080, 1920, 24);
 
 		GameObject hub = PlayerHost.CreateSceneObject(ConstManager.CSharpManager, null, HubComponents);
 		hub.GetComponent<MainManager>().MainScreen = screen;
-		GameObject ui = PlayerHost.CreateSceneObject(ConstManager.MainUIManager, null, typeof(MainUIManager));
-		foreach (Type controller in UIControllers) PlayerHost.CreateSceneObject(controller.Name, ui.transform, controller);
 
-		PlayerHost.LoadScene(typeof(MainManager));
+		GameObject ui = PlayerHost.CreateScenePlaceholder(ConstManager.MainUIManager, null, typeof(MainUIManager));
+		MainUIManager mainUI = ui.GetComponent<MainUIManager>();
+		foreach (Type controller in UIControllers) PlayerHost.CreateScenePlaceholder(controller.Name, ui.transform, controller);
+		Panel(ui, "TryPanel", typeof(TryAreaManager));
+		Panel(ui, "DetailPanelCtrl", typeof(OpenDetailPanelCtrl));
+		Panel(ui, "CaptureController", typeof(CaptureController)).GetComponent<CaptureController>().CaptureScreenshotRenderTexture = capture;
+		Panel(ui, "ContrastMainPanel", typeof(OpenContrastPanelCtrl)).SetActive(false);
+
+		// the login panel: AccountManager hides its own object, and the logout shows LoginPanel again
+		GameObject login = Panel(ui, "LoginPanel", typeof(AccountManager));
+		mainUI.LoginPanel = login;
+		AccountManager account = login.GetComponent<AccountManager>();
+		account.AccountInputField = Panel(login, ConstManager.InputField_Account, typeof(InputField)).GetComponent<InputField>();
+		account.PasswordField = Panel(login, ConstManager.InputField_Password, typeof(InputField)).GetComponent<InputField>();
+
+		// the three product grids: the ScrollRect is read two levels above the content
+		for (int n = 1; n <= 3; n++)
+		{
+			GameObject panel = Panel(ui, "CommodityPanel_" + n, typeof(ScrollRect), typeof(LoopCommodityController));
+			GameObject content = Panel(Panel(panel, "Viewport"), "CommodityContent_" + n + "_parent");
+			Set(mainUI, "CommodityPanel_" + n, panel);
+			Set(mainUI, "CommodityPanel_" + n + "_rectTransform", panel.GetComponent<RectTransform>());
+			Set(mainUI, "CommodityContent_" + n + "_parent", content);
+			Set(mainUI, "CommodityContent_" + n + "_parent_rectTransform", content.GetComponent<RectTransform>());
+		}
+
+		// the comment list takes its item's parent as the list of all comments
+		GameObject comments = Panel(ui, "CommentMain", typeof(CommentMainManager));
+		comments.GetComponent<CommentMainManager>().CommentItemClone = Panel(Panel(comments, "CommentContent_all"), "CommentItemClone", typeof(CommentItemCtrl));
+
+		// the 2D try-on picture sits two levels under its background
+		GameObject try2D = Panel(ui, "Try2DImageBG");
+		hub.GetComponent<TryFor2DController>().GTry2DImage = Panel(Panel(try2D, "Try2DImage", typeof(RawImage)), "GTry2DImage", typeof(RawImage));
+		try2D.SetActive(false);
+
+		MainDetailManager details = hub.GetComponent<MainDetailManager>();
+		foreach (Type detail in DetailManagers)
+		{
+			string name = detail.Name.Replace("Manager", "Panel");
+			GameObject panel = Panel(ui, name, typeof(ScrollRect), detail);
+			Set(details, name, panel);
+			panel.SetActive(false);
+		}
+
+		PlayerHost.LoadScene(typeof(MainManager), typeof(LanguageCoreU.LanguageBehaviour));
+	}
+
+	static GameObject Panel(GameObject parent, string name, params Type[] components)
+	{
+		return PlayerHost.CreateScenePlaceholder(name, parent.transform, components);
+	}
+
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field).SetValue(target, value);
 	}
 
 	// The hub object: MainManager and the managers it and the others get from it.
 	static readonly Type[] HubComponents =
 	{
 		typeof(MainManager), typeof(MainDetailManager), typeof(ResourceManager), typeof(OrderManager),
-		typeof(ShopCartManager), typeof(DataBaseInteractiveManager), typeof(TryManager), typeof(MeasureNativeController),
-		typeof(OnScreenKeyboardController), typeof(SplitScreenManager), typeof(ShareScreenshotManager),
-		typeof(ClassificationManager), typeof(TryForContrastController), typeof(PusherController), typeof(TrackerDataManager),
+		typeof(ShopCartManager), typeof(DataBaseInteractiveManager), typeof(TryManager), typeof(PusherController),
+		typeof(MeasureNativeController), typeof(OnScreenKeyboardController), typeof(SplitScreenManager),
+		typeof(ShareScreenshotManager), typeof(ClassificationManager), typeof(TryForContrastController),
+		typeof(TryFor2DController), typeof(TryForQuarivikController), typeof(DetectionController), typeof(TrackerDataManager),
 	};
 
 	// The UI controllers that the editor wires to buttons, each on its own object under MainUI.
 	static readonly Type[] UIControllers =
 	{
-		typeof(AccountManager),
+		typeof(HelpFunctionPanelCtrl), typeof(MoreFunctionPanelCtrl), typeof(OpenClassificationPanelCtrl),
+		typeof(OpenFoldPanelCtrl), typeof(SearchManager), typeof(LanguageCoreU.LanguageBehaviour),
+	};
+
+	// The five detail pages, hidden until a product is opened.
+	static readonly Type[] DetailManagers =
+	{
+		typeof(GlassesMainDetailManager), typeof(TransparentglassesMainDetailManager), typeof(BeautyglassesMainDetailManager),
+		typeof(LensMainDetailManager), typeof(NursingMainDetailManager),
 	};
 
 	static void CopyTree(string from, string to)

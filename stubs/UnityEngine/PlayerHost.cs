@@ -28,6 +28,15 @@ namespace UnityEngine
 			return go;
 		}
 
+		// The same as a placeholder (PLAN.md "The scene" 3): it answers missing Find/GetComponent as the scene's own children would.
+		public static GameObject CreateScenePlaceholder(string name, Transform parent, params Type[] components)
+		{
+			PlayerLoop.s_Loading = true;
+			GameObject go = PlayerLoop.NewPlaceholder(name, parent);
+			foreach (Type t in components) go.AddComponent(t);
+			return go;
+		}
+
 		// Fills the serialized fields, then Awake/OnEnable (executionOrder's types first, in that order), then Start.
 		public static void LoadScene(params Type[] executionOrder)
 		{

@@ -66,7 +66,16 @@ namespace UnityEngine
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				{
-					if (!IsSerialized(f) || f.FieldType.IsValueType || f.GetValue(target) != null) continue;
+					if (!IsSerialized(f) || f.FieldType.IsValueType) continue;
+					// the inspector cannot set a hidden reference to an object: the code fills or tests those itself
+					if (typeof(Object).IsAssignableFrom(f.FieldType) && f.IsDefined(typeof(HideInInspector), false)) continue;
+					object held = f.GetValue(target);
+					if (held != null)
+					{
+						// a [Serializable] object made by a field initializer still gets what the scene gives its fields
+						if (IsProjectClass(held.GetType()) && depth < 7) FillObject(held, held.GetType(), owner, depth + 1);
+						continue;
+					}
 					object v = Make(f.FieldType, f.Name, owner, depth);
 					if (v != null) f.SetValue(target, v);
 				}
@@ -105,6 +114,11 @@ namespace UnityEngine
 				return o;
 			}
 			return null;
+		}
+
+		static bool IsProjectClass(Type t)
+		{
+			return t.IsClass && !t.IsAbstract && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && !typeof(Object).IsAssignableFrom(t) && !IsSystemType(t) && !IsEngineType(t);
 		}
 
 		// A project component type the scene already holds; the engine's own types (Text, Image...) get one each, abstract ones none.

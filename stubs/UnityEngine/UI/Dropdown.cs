@@ -20,9 +20,9 @@ namespace UnityEngine.UI
 		int m_Value;
 		DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-		public Text captionText { get { return m_CaptionText; } set { m_CaptionText = value; } }
-		public List<OptionData> options { get { return m_Options; } set { m_Options = value; RefreshShownValue(); } }
-		public DropdownEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+		public Text captionText { get { return m_CaptionText; } }
+		public List<OptionData> options { get { return m_Options; } }
+		public DropdownEvent onValueChanged { get { return m_OnValueChanged; } }
 
 		// A new value (kept within the options; ignored while there are none) is shown in the caption and fires onValueChanged.
 		public int value
@@ -32,15 +32,9 @@ namespace UnityEngine.UI
 			{
 				if (value == m_Value || m_Options.Count == 0) return;
 				m_Value = Mathf.Clamp(value, 0, m_Options.Count - 1);
-				RefreshShownValue();
+				if (m_CaptionText != null) m_CaptionText.text = m_Options[m_Value].text ?? "";
 				m_OnValueChanged.Invoke(m_Value);
 			}
-		}
-
-		void RefreshShownValue()
-		{
-			OptionData data = m_Options.Count > 0 ? m_Options[Mathf.Clamp(m_Value, 0, m_Options.Count - 1)] : null;
-			if (m_CaptionText != null) m_CaptionText.text = data != null && data.text != null ? data.text : "";
 		}
 	}
 }

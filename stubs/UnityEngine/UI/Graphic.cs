@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine's UI: Graphic, MaskableGraphic, Text, Image and RawImage (what they show is plain data).
+// Part of the stand-in for the Unity engine's UI: Graphic, Text, Image and RawImage (what they show is plain data).
 using System;
 using UnityEngine.EventSystems;
 
@@ -10,28 +10,24 @@ namespace UnityEngine.UI
 		Color m_Color = Color.white;
 		bool m_RaycastTarget = true;
 
-		public virtual Color color { get { return m_Color; } set { m_Color = value; } }
-		public virtual bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
+		public Color color { get { return m_Color; } set { m_Color = value; } }
+		public bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 	}
 
-	public abstract class MaskableGraphic : Graphic
-	{
-	}
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		string m_Text = "";
 		int m_FontSize = 14;
 
-		public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+		public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 		public int fontSize { get { return m_FontSize; } set { m_FontSize = value; } }
 		public TextAnchor alignment { get; set; }
 
 		// Measured without a font: a CJK (full-width) character is one font size wide, any other 0.55 of it;
 		// a line is 1.2 font sizes high. The width is the widest line unwrapped.
 		static float CharWidth(char c) { return c >= '\u2E80' ? 1f : 0.55f; }
-		public virtual float preferredWidth
+		public float preferredWidth
 		{
 			get
 			{
@@ -46,7 +42,7 @@ namespace UnityEngine.UI
 			}
 		}
 		// Lines wrap at the rectangle's width, as Unity's Text does (its overflow is Wrap by default).
-		public virtual float preferredHeight
+		public float preferredHeight
 		{
 			get
 			{
@@ -68,12 +64,12 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite { get; set; }
 	}
 
-	public class RawImage : MaskableGraphic
+	public class RawImage : Graphic
 	{
 		public Texture texture { get; set; }
 		// The rectangle takes the texture's size in pixels.

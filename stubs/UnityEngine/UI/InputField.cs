@@ -18,8 +18,8 @@ namespace UnityEngine.UI
 		OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 		SubmitEvent m_OnEndEdit = new SubmitEvent();
 
-		public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-		public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
+		public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } }
+		public SubmitEvent onEndEdit { get { return m_OnEndEdit; } }
 
 		// A new text fires onValueChanged and shows in the label.
 		public string text

@@ -15,8 +15,8 @@ namespace UnityEngine.UI
 		bool m_Vertical = true;
 		ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
-		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
+		public RectTransform content { get { return m_Content; } }
 		public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
-		public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+		public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } }
 	}
 }

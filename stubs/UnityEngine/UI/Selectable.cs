@@ -26,7 +26,6 @@ namespace UnityEngine.UI
 		public enum Transition { None = 0, ColorTint = 1, SpriteSwap = 2, Animation = 3 }
 
 		bool m_Interactable = true;
-		Transition m_Transition = Transition.ColorTint;
 		ColorBlock m_Colors = new ColorBlock
 		{
 			normalColor = new Color(1f, 1f, 1f, 1f), highlightedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f, 1f),
@@ -36,14 +35,13 @@ namespace UnityEngine.UI
 		Graphic m_TargetGraphic;
 
 		public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-		public Transition transition { get { return m_Transition; } set { m_Transition = value; } }
+		public Transition transition { get; } = Transition.ColorTint;
 		public ColorBlock colors { get { return m_Colors; } set { m_Colors = value; } }
 		public SpriteState spriteState { get; set; }
 		// As on a scene's button, the target graphic is the Image on the selectable's own object.
 		public Image image
 		{
 			get { if (m_TargetGraphic == null) m_TargetGraphic = GetComponent<Image>(); return m_TargetGraphic as Image; }
-			set { m_TargetGraphic = value; }
 		}
 		public virtual void Select()
 		{
@@ -57,7 +55,7 @@ namespace UnityEngine.UI
 		[Serializable] public class ButtonClickedEvent : UnityEvent { }
 
 		ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-		public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+		public ButtonClickedEvent onClick { get { return m_OnClick; } }
 	}
 
 	public class Toggle : Selectable
@@ -93,7 +91,7 @@ namespace UnityEngine.UI
 
 		float m_Value;
 		ScrollEvent m_OnValueChanged = new ScrollEvent();
-		public ScrollEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+		public ScrollEvent onValueChanged { get { return m_OnValueChanged; } }
 
 		// Between 0 and 1; a change fires onValueChanged.
 		public float value
