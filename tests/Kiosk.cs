@@ -63,8 +63,8 @@ public sealed class ShopServerProcess : IDisposable
 public class Kiosk : IDisposable
 {
 	public readonly ShopServerProcess Server = new ShopServerProcess();
-	// One folder for every test: the language files' paths are fixed once per process (LanguageProperties).
-	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests");
+	// One folder for every test of a run: the language files' paths are fixed once per process (LanguageProperties).
+	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Process.GetCurrentProcess().Id);
 	public MainManager Main { get { return MainManager.Instance; } }
 	public MainUIManager UI { get { return MainManager.Instance.mainUIManager; } }
 
@@ -90,8 +90,8 @@ public class Kiosk : IDisposable
 
 	public void Login(string account = "tarsier01", string password = "tarsier123")
 	{
-		Do("type MainUI/AccountManager/AccountInputField " + account);
-		Do("type MainUI/AccountManager/PasswordField " + password);
+		Do("type MainUI/LoginPanel/InputField_Account " + account);
+		Do("type MainUI/LoginPanel/InputField_Password " + password);
 		Do("call AccountManager.reqLogin");
 		RunUntil(() => Main.MainState == MainStateStep.InMain);
 	}

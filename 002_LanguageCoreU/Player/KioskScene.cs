@@ -46,6 +46,8 @@ public static class KioskScene
 		if (!Directory.Exists(Path.Combine(dataFolder, "StreamingAssets"))) CopyTree(ShippedAssets, dataFolder);
 		PlayerHost.Reset(dataFolder);
 		PointServersAt(server);
+		// the receipt printer's stand-in (stubs/Printer) appends what it is sent to PRINTER_OUT: the data folder's unless set
+		if (Environment.GetEnvironmentVariable("PRINTER_OUT") == null) Environment.SetEnvironmentVariable("PRINTER_OUT", Path.Combine(dataFolder, "printer.out"));
 
 		PlayerHost.CreateSceneObject("EventSystem", null, typeof(UnityEngine.EventSystems.EventSystem));
 		PlayerHost.CreateSceneObject(ConstManager.PanxTracker, null, typeof(Tracker));
@@ -57,6 +59,8 @@ public static class KioskScene
 
 		GameObject hub = PlayerHost.CreateSceneObject(ConstManager.CSharpManager, null, HubComponents);
 		hub.GetComponent<MainManager>().MainScreen = screen;
+		// the exhibition posters the four planes take turns at (art: blank textures)
+		hub.GetComponent<TryManager>().ExhibitionTextureArray = Enumerable.Range(1, 6).Select(i => (Texture)new Texture2D(4, 4) { name = "Poster" + i }).ToArray();
 
 		GameObject ui = PlayerHost.CreateScenePlaceholder(ConstManager.MainUIManager, null, typeof(MainUIManager));
 		MainUIManager mainUI = ui.GetComponent<MainUIManager>();
@@ -70,8 +74,11 @@ public static class KioskScene
 		GameObject login = Panel(ui, "LoginPanel", typeof(AccountManager));
 		mainUI.LoginPanel = login;
 		AccountManager account = login.GetComponent<AccountManager>();
-		account.AccountInputField = Panel(login, ConstManager.InputField_Account, typeof(InputField)).GetComponent<InputField>();
-		account.PasswordField = Panel(login, ConstManager.InputField_Password, typeof(InputField)).GetComponent<InputField>();
+		account.AccountInputField = Panel(login, ConstManager.InputField_Account, typeof(Image), typeof(InputField)).GetComponent<InputField>();
+		account.PasswordField = Panel(login, ConstManager.InputField_Password, typeof(Image), typeof(InputField)).GetComponent<InputField>();
+		// laid out apart from the rest: a tap there hits the field itself (AccountManager opens the keyboard by its name)
+		account.AccountInputField.transform.localPosition = new Vector3(540, 1160, 0);
+		account.PasswordField.transform.localPosition = new Vector3(540, 1040, 0);
 
 		// the three product grids: the ScrollRect is read two levels above the content
 		for (int n = 1; n <= 3; n++)
@@ -86,7 +93,56 @@ public static class KioskScene
 
 		// the comment list takes its item's parent as the list of all comments
 		GameObject comments = Panel(ui, "CommentMain", typeof(CommentMainManager));
-		comments.GetComponent<CommentMainManager>().CommentItemClone = Panel(Panel(comments, "CommentContent_all"), "CommentItemClone", typeof(CommentItemCtrl));
+		// each tab's list sits in the scroll view the tab shows
+		foreach (string tab in new[] { "All", "Good", "Poor", "Img" })
+		{
+			GameObject view = Panel(comments, "CommentAreaScrollView_" + tab);
+			Set(comments.GetComponent<CommentMainManager>(), "CommentAreaScrollView_" + tab, view);
+			GameObject list = Panel(view, "CommentContent_" + tab.ToLower());
+			if (tab == "All") comments.GetComponent<CommentMainManager>().CommentItemClone = Panel(list, "CommentItemClone", typeof(CommentItemCtrl));
+			else Set(comments.GetComponent<CommentMainManager>(), "CommentContent_" + tab.ToLower(), list);
+		}
+		// a comment's pictures sit in its picture row; a tap on one opens it large in its comment (CommentClickItemtoBigImage)
+		CommentItemCtrl comment = comments.GetComponent<CommentMainManager>().CommentItemClone.GetComponent<CommentItemCtrl>();
+		comment.CommentImage = Panel(comment.gameObject, "CommentImage");
+		for (int n = 1; n <= 5; n++)
+		{
+			GameObject picture = Panel(comment.CommentImage, "CommentImage_RawImage" + n, typeof(RawImage), typeof(Button), typeof(CommentClickItemtoBigImage));
+			picture.GetComponent<CommentClickItemtoBigImage>().ItemCtrl = comment;
+			Set(comment, "CommentImage_RawImage" + n, picture.GetComponent<RawImage>());
+		}
+
+		// the restock toasts: their loading animations hold their frames (blank art)
+		GameObject toast = Panel(ui, "ReplenishmentToastPanel");
+		mainUI.ReplenishmentToastPanel = toast;
+		foreach (string target in new[] { "ReplenishmentToastTarget1Panel", "ReplenishmentToastTarget2Panel", "ReplenishmentToastTarget3Panel" })
+		{
+			GameObject panel = Panel(toast, target);
+			Panel(panel, "Loading", typeof(RawImage), typeof(RawImageFrameAnimation)).GetComponent<RawImageFrameAnimation>().ImageArr = new System.Collections.Generic.List<Texture> { new Texture2D(4, 4) };
+			Set(mainUI, target, panel);
+		}
+
+		// the payment and dispensing toast: its one-shot animations hold their frames (blank art)
+		GameObject info = Panel(ui, "InformationToastPanel");
+		GameObject info1 = Panel(info, "InformationToastTarget1");
+		mainUI.InformationToastPanel = info;
+		mainUI.InformationToastTarget1 = info1;
+		mainUI.InformationToastTarget1_Content = Panel(info1, "InformationToastTarget1_Content", typeof(Text)).GetComponent<Text>();
+		for (int n = 1; n <= 3; n++)
+		{
+			GameObject image = Panel(info1, "InformationToastTarget1_RawImage" + n, typeof(RawImage), typeof(RawImageFrameAnimation));
+			image.GetComponent<RawImageFrameAnimation>().ImageArr = new System.Collections.Generic.List<Texture> { new Texture2D(4, 4) };
+			Set(mainUI, "InformationToastTarget1_RawImage" + n, image);
+		}
+		// the payment, receipt and refund panels are hidden until the code shows them
+		foreach (string name in new[] { "VoucherToastPanel", "PrintFailureToastPanel", "RefundNoticeToastPanel" })
+		{
+			GameObject panel = Panel(ui, name);
+			Set(mainUI, name, panel);
+			panel.SetActive(false);
+		}
+		hub.GetComponent<OrderManager>().ScanPanel = Panel(ui, "ScanPanel");
+		hub.GetComponent<OrderManager>().ScanPanel.SetActive(false);
 
 		// the 2D try-on picture sits two levels under its background
 		GameObject try2D = Panel(ui, "Try2DImageBG");
@@ -99,10 +155,118 @@ public static class KioskScene
 			string name = detail.Name.Replace("Manager", "Panel");
 			GameObject panel = Panel(ui, name, typeof(ScrollRect), detail);
 			Set(details, name, panel);
+			DetailParts(panel.GetComponent(detail));
 			panel.SetActive(false);
 		}
 
+		// the filter panel holds each category's option groups: a group lists one kind of the loaded options (its
+		// OpenClassificationItemCtrl) under its ItemObject, whose ClassificationItemButtonState names the filter list they edit
+		ClassificationManager classification = hub.GetComponent<ClassificationManager>();
+		classification.FilterPanel = Panel(hub, "FilterPanel");
+		foreach (string[] groups in FilterGroups)
+		{
+			GameObject panel = Panel(classification.FilterPanel, groups[0] + "Panel");
+			Set(classification, groups[0] + "Panel", panel);
+			foreach (string group in new[] { "price price" }.Concat(groups.Skip(3)))
+			{
+				string[] kinds = group.Split(' ');
+				GameObject item = Panel(panel, groups[2] + kinds[1], typeof(Image), typeof(Button), typeof(ClassificationItemEventTrigger), typeof(OpenClassificationItemCtrl));
+				Panel(item, "Text", typeof(Text));
+				GameObject options = Panel(item, "ItemObject", typeof(ClassificationItemButtonState));
+				options.GetComponent<ClassificationItemButtonState>().FilterIDManager = (ClassificationFilterIDManager)Enum.Parse(typeof(ClassificationFilterIDManager), groups[2] + kinds[1]);
+				item.GetComponent<ClassificationItemEventTrigger>().ItemObject = options;
+				OpenClassificationItemCtrl list = item.GetComponent<OpenClassificationItemCtrl>();
+				list.ClassificationType = (ClassificationTypeManager)Enum.Parse(typeof(ClassificationTypeManager), groups[0]);
+				list.ClassificationItem = (ClassificationItemManager)Enum.Parse(typeof(ClassificationItemManager), kinds[0] == "price" ? "Database_price" : groups[1] + kinds[0]);
+			}
+		}
+
+		// the bundle item's attribute panel holds its parts; it shows when an item is ticked
+		CollocationMonomerCommodityAttributeParameters bundle = mainUI.m_CollocationMonomerCommodityAttribute;
+		bundle.CMCAttribute_Panel = Panel(ui, "CMCAttribute_Panel");
+		foreach (FieldInfo f in bundle.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType)))
+		{
+			if (f.GetValue(bundle) != null) continue;
+			GameObject part = Panel(bundle.CMCAttribute_Panel, f.Name, f.FieldType == typeof(GameObject) ? Type.EmptyTypes : new[] { f.FieldType });
+			f.SetValue(bundle, f.FieldType == typeof(GameObject) ? (object)part : part.GetComponent(f.FieldType));
+		}
+		bundle.CMCAttribute_Panel.SetActive(false);
+
 		PlayerHost.LoadScene(typeof(MainManager), typeof(LanguageCoreU.LanguageBehaviour));
+		// the bundle item panel's dropdowns too; the code reads their chosen option, so each holds a blank one (not given) until
+		// a list of its kind replaces it
+		foreach (FieldInfo f in typeof(CollocationMonomerCommodityAttributeParameters).GetFields().Where(f => f.FieldType == typeof(Dropdown)))
+		{
+			Dropdown dropdown = (Dropdown)f.GetValue(mainUI.m_CollocationMonomerCommodityAttribute);
+			dropdown.options.Add(new Dropdown.OptionData { text = " " });
+			dropdown.gameObject.AddComponent<DropdownOptionValueManager>().DropdownManager = DropdownKind(f.Name);
+		}
+		// the filter panel's buttons: confirm the choices, or reset them
+		classification.OkayButton.onClick.AddListener(classification.sureQueryClassificationContent);
+		classification.ResetButton.onClick.AddListener(classification.resetQueryTempClassificationContent);
+		// each prescription dropdown of a detail page lists the values of its kind, named in its field's name (the hidden pages
+		// wake it when first shown, after the login has loaded the lists); the eyes' dropdowns run the page's prescription check
+		foreach (Type detail in DetailManagers)
+		{
+			Component page = ((GameObject)typeof(MainDetailManager).GetField(detail.Name.Replace("Manager", "Panel")).GetValue(details)).GetComponent(detail);
+			MethodInfo check = detail.GetMethod("ValueChanged_dropdown");
+			foreach (FieldInfo f in detail.GetFields().Where(f => f.FieldType == typeof(Dropdown)))
+			{
+				Dropdown dropdown = (Dropdown)f.GetValue(page);
+				DropdownValueManager kind = DropdownKind(f.Name);
+				dropdown.gameObject.AddComponent<DropdownOptionValueManager>().DropdownManager = kind;
+				if (kind >= DropdownValueManager.Degrees && kind <= DropdownValueManager.Axial) dropdown.onValueChanged.AddListener(v => check.Invoke(page, null));
+			}
+		}
+		// the login fields' labels let a tap through to their field
+		foreach (InputField field in new[] { account.AccountInputField, account.PasswordField })
+			field.transform.Find("m_TextComponent").GetComponent<Text>().raycastTarget = false;
+	}
+
+	// What a detail page reads from its prefab's nesting: a label's bar is its parent, a template's list is its parent, the
+	// gift list's template is its first child, the frame size text sits two levels down, the tab labels hold their underline.
+	static void DetailParts(Component page)
+	{
+		Part(page, "second_title", "second_title_bar/second_title", typeof(Text));
+		Part(page, "colorItemContent", "colorItemContent");
+		GameObject swatch = Part(page, "colorItem", "colorItemContent/colorItem", typeof(DetatilColorItemManager));
+		if (swatch != null) swatch.GetComponent<DetatilColorItemManager>().ColorType = DetatilColorTypeManager.ColorItem;
+		Part(page, "colorPreviewItemContent", "colorPreviewItemContent");
+		Part(page, "colorPreviewItem", "colorPreviewItemContent/colorPreviewItem", typeof(DetatilColorItemManager))
+			.GetComponent<DetatilColorItemManager>().ColorType = DetatilColorTypeManager.ColorPreviewItem;
+		Part(page, null, "giftEntityPanel/giftEntity", typeof(Text));
+		Part(page, "giftEntityPanel", "giftEntityPanel");
+		Part(page, null, "ADBLDataPanel/ADBLData/ADBLDataText", typeof(Text));
+		Part(page, "ADBLDataPanel", "ADBLDataPanel");
+		Part(page, "CollocationCombinationPanel", "CollocationCombinationPanel");
+		Part(page, "CollocationMonomerClone", "CollocationCombinationPanel/CollocationMonomerList/CollocationMonomerClone");
+		foreach (string tab in new[] { "DescribeButton", "CommentButton" })
+		{
+			Part(page, null, tab + "/Text", typeof(Text));
+			Part(page, null, tab + "/Text/DownLine", typeof(Image));
+			Part(page, tab, tab, typeof(Button));
+		}
+	}
+
+	// A dropdown's kind is a word of its field's name (RightEye_Degrees_dropdown, MPD_R_dropdown, FaceWidthDropdown; the bundle
+	// panel spells Degrees "Degress").
+	static DropdownValueManager DropdownKind(string field)
+	{
+		string[] words = field.Replace("Degress", "Degrees").Split('_')
+			.Select(w => System.Text.RegularExpressions.Regex.Replace(w, "^(Right|Left)|(dropdownItem|Dropdown|dropdown)$", "")).ToArray();
+		return Enum.GetValues(typeof(DropdownValueManager)).Cast<DropdownValueManager>().FirstOrDefault(kind => words.Contains(kind.ToString()));
+	}
+
+	// The object at a path under a page (made where missing), with components, set in the page's field of that name; none
+	// when the page has no such field.
+	static GameObject Part(Component page, string field, string path, params Type[] components)
+	{
+		FieldInfo f = field == null ? null : page.GetType().GetField(field);
+		if (field != null && f == null) return null;
+		GameObject go = page.transform.Find(path).gameObject;
+		foreach (Type c in components) go.AddComponent(c);
+		if (f != null) f.SetValue(page, f.FieldType == typeof(GameObject) ? (object)go : go.GetComponent(f.FieldType));
+		return go;
 	}
 
 	static GameObject Panel(GameObject parent, string name, params Type[] components)
@@ -130,6 +294,24 @@ public static class KioskScene
 	{
 		typeof(HelpFunctionPanelCtrl), typeof(MoreFunctionPanelCtrl), typeof(OpenClassificationPanelCtrl),
 		typeof(OpenFoldPanelCtrl), typeof(SearchManager), typeof(LanguageCoreU.LanguageBehaviour),
+	};
+
+	// Each category's filter option groups: the category, its options' prefix (ClassificationItemManager), its filter lists'
+	// prefix (ClassificationFilterIDManager), then "options filter" per group besides the price (inspector data). Option
+	// lists with no filter list of the category (sunglasses' frame_style, the glasses' function types) have no group.
+	static readonly string[][] FilterGroups =
+	{
+		new[] { "GlassesType0", "GlassesDatabase_", "Myopicglasses_", "brand_glass_info brand_id", "frame_style style_id", "frame_types type_id", "frame_mat mat_id" },
+		new[] { "GlassesType1", "GlassesDatabase_", "Sunglass_", "brand_glass_info brand_id", "frame_types type_id", "frame_mat mat_id" },
+		new[] { "GlassesType2", "GlassesDatabase_", "Functionglasses_", "function_type_glass_info func_type_id" },
+		new[] { "TransparentContactLenses", "TransparentContactLensesDatabase_", "Transparentglasses_", "brand_transparent_info brand_id",
+			"water_percent water", "period_transparent_info period_id", "function_transparent_info func_id", "mat_transparent_info mat_id",
+			"diameter diameter", "base_curve curve" },
+		new[] { "BeautyContactLenses", "BeautyContactLensesDatabase_", "Beautyglasses_", "brand_beauty_info brand_id", "color_beauty_info color_id",
+			"water_percent water", "period_beauty_info period_id", "function_beauty_info func_id", "mat_beauty_info mat_id",
+			"diameter diameter", "base_curve curve" },
+		new[] { "Lens", "LensDatabase_", "Lens_", "brand_lens_info brand_id", "type_lens_info coated_id", "refractive_lens_info refractive_id", "mat_lens_info mat_id" },
+		new[] { "NursingSupplies", "NursingSuppliesDatabase_", "Nursing_", "brand_nusing_supplies_info brand_id", "type_nursing_supplies_info type_id" },
 	};
 
 	// The five detail pages, hidden until a product is opened.

@@ -56,6 +56,8 @@ public static class Program
 			case "type":
 			{
 				int space = rest.IndexOf(' ');
+				// a path may hold spaces ("ReplenishmentItem (1)"): the text starts after the first prefix that names an object
+				while (space >= 0 && GameObject.Find(rest.Substring(0, space)) == null) space = rest.IndexOf(' ', space + 1);
 				InputField field = Find(space < 0 ? rest : rest.Substring(0, space)).GetComponent<InputField>();
 				field.text = space < 0 ? string.Empty : rest.Substring(space + 1);
 				field.onEndEdit.Invoke(field.text);
@@ -82,10 +84,17 @@ public static class Program
 
 	static string Click(GameObject go)
 	{
-		Button button = go.GetComponent<Button>();
-		Toggle toggle = go.GetComponent<Toggle>();
+		// the plural form: on a placeholder the singular one would add a Button to a Toggle
+		Button button = go.GetComponents<Button>().FirstOrDefault();
+		Toggle toggle = go.GetComponents<Toggle>().FirstOrDefault();
 		if (button != null) button.onClick.Invoke();
 		else if (toggle != null) toggle.isOn = !toggle.isOn;
+		else if (go.GetComponents<InputField>().Length > 0)
+		{
+			// a tap on a field: it takes the focus, and the scripts see the press where the field is
+			EventSystem.current.SetSelectedGameObject(go);
+			PlayerHost.Tap(go.transform.position);
+		}
 		else
 		{
 			var data = new PointerEventData(EventSystem.current) { position = go.transform.position };

@@ -265,9 +265,9 @@ public class DetatilColorItemManager : MonoBehaviour
                                         //防止多余的替换3D模型操作-切换模型材质
                                         if (detatilColorItemManagerArray[i].gameObject == gameObject)
                                         {
-                                            // Only glasses (None, GlassesType1, GlassesType2) and
+                                            // Only glasses (GlassesType0, GlassesType1, GlassesType2) and
                                             // beauty lenses have a try-on model to recolour.
-                                            if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None
+                                            if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0
                                                 || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                 || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2
                                                 || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.BeautyContactLenses)
@@ -278,7 +278,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                     {
                                                         if (MainManager.Instance.tryManager.TryModel_1 != null)
                                                         {
-                                                            if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None
+                                                            if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0
                                                                 || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                                 || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2)
                                                             {
@@ -330,7 +330,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                             if (MainManager.Instance.tryManager.TryModel_1 != null)
                                                             {
                                                                 //眼镜（公司搜有的需求：在之前的基础上进行修改：眼镜，隐形，美瞳）
-                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None //眼镜
+                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0 //眼镜
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2)
                                                                 {
@@ -371,7 +371,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                             if (MainManager.Instance.tryManager.TryModel_2 != null)
                                                             {
                                                                 //眼镜（公司搜有的需求：在之前的基础上进行修改：眼镜，隐形，美瞳）
-                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None //眼镜
+                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0 //眼镜
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2)
                                                                 {
@@ -412,7 +412,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                             if (MainManager.Instance.tryManager.TryModel_3 != null)
                                                             {
                                                                 //眼镜（公司搜有的需求：在之前的基础上进行修改：眼镜，隐形，美瞳）
-                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None //眼镜
+                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0 //眼镜
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2)
                                                                 {
@@ -453,7 +453,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                             if (MainManager.Instance.tryManager.TryModel_4 != null)
                                                             {
                                                                 //眼镜（公司搜有的需求：在之前的基础上进行修改：眼镜，隐形，美瞳）
-                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None //眼镜
+                                                                if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0 //眼镜
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType1
                                                                     || MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType2)
                                                                 {
@@ -517,7 +517,7 @@ public class DetatilColorItemManager : MonoBehaviour
                                                             }
                                                         }
                                                     }
-                                                    else if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.None)
+                                                    else if (MainManager.Instance.classification_commodityDetailType == ClassificationTypeManager.GlassesType0)
                                                     {
                                                         CommodityEntity_Myopiaglasses _CommodityEntity = MainManager.Instance.CommodityEntity as CommodityEntity_Myopiaglasses;
                                                         if (_CommodityEntity != null && _CommodityEntity.modelInfoManager != null && _CommodityEntity.modelInfoManager.model_20d_url != null && _CommodityEntity.modelInfoManager.model_20d_url.Count > 0)

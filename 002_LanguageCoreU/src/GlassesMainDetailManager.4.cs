@@ -48,7 +48,7 @@ public partial class GlassesMainDetailManager : MonoBehaviour
             else
                 content.text = string.Empty;
 
-            // The card hides itself after 1 s, using the shared delay helper.
+            // The card hides itself after 3 s (3 steps of 1 s), using the shared delay helper.
             MainManager.Instance.resourceManager.reqDownTime(3, null, () =>
             {
                 ADBLDataInfo.SetActive(false);

@@ -120,6 +120,8 @@ public class InstallHelper : MonoBehaviour {
 			// The ProgressChanged event is raised periodically 
 			// throughout the file download operation.
 			webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(ProgressChanged);
+			// 文件写完（关闭）后才解压：进度到100%时文件可能还没写完
+			webClient.DownloadFileCompleted += (sender, e) => { download = true; };
 			webClient.DownloadFileAsync(new Uri(downloadUrl), install);
 		}
 	}
@@ -138,7 +140,6 @@ public class InstallHelper : MonoBehaviour {
 			}
 			stopwatch.Reset();
 			stopwatch = null;
-			download = true;
 		}
 	}
 

@@ -128,7 +128,7 @@ public class LoopCommodityController : MonoBehaviour
         Vector2 anchoredPosition = Vector2.zero;
 
         //根据二级分类，读取gridLayout的二级节点位置.
-        if (CommodityType == ClassificationTypeManager.GlassesType1)
+        if (CommodityType == ClassificationTypeManager.GlassesType0)
         {
             // Each category scrolls its own content parent, so the offset must come from the
             // matching one.

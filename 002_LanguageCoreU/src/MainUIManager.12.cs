@@ -87,12 +87,9 @@ public partial class MainUIManager : MonoBehaviour
         else if (target == 3)
         {
 
-            // Target 3 stops the frame animation on ReplenishmentToastTarget2Panel and hides that
-            // panel, the same panel that doReplenishmentToast(3) starts. Target3Panel is not
-            // touched here.
-            RawImageFrameAnimation T_RawImageFrameAnimation = ReplenishmentToastTarget2Panel.transform.GetComponentInChildren<RawImageFrameAnimation>();
+            RawImageFrameAnimation T_RawImageFrameAnimation = ReplenishmentToastTarget3Panel.transform.GetComponentInChildren<RawImageFrameAnimation>();
             T_RawImageFrameAnimation.Stop();
-            ReplenishmentToastTarget2Panel.gameObject.SetActive(false);
+            ReplenishmentToastTarget3Panel.gameObject.SetActive(false);
         }
         // The outer panel is hidden for every target value, including unknown ones, and the
         // callback then runs after it is hidden.
@@ -186,10 +183,7 @@ public partial class MainUIManager : MonoBehaviour
                 ReplenishmentToastTarget1Panel.gameObject.SetActive(false);
                 ReplenishmentToastTarget2Panel.gameObject.SetActive(false);
                 ReplenishmentToastTarget3Panel.gameObject.SetActive(true);
-                // Target 3 takes its frame animation from ReplenishmentToastTarget2Panel while
-                // Target3Panel is the one made visible. The same component is stopped again in
-                // HideReplenishmentToastPanel for target 3.
-                RawImageFrameAnimation t23 = ReplenishmentToastTarget2Panel.transform.GetComponentInChildren<RawImageFrameAnimation>();
+                RawImageFrameAnimation t23 = ReplenishmentToastTarget3Panel.transform.GetComponentInChildren<RawImageFrameAnimation>();
                 t23.Loop = true;
                 t23.AutoPlay = true;
                 t23.Play(null);
@@ -642,8 +636,9 @@ public partial class MainUIManager : MonoBehaviour
             {
                 //调用出货
                 MainManager.Instance.pccomm.checkControllPlane(MainManager.Instance.orderManager.TARSIERAisle.name.ToLower(),
-                    (string stringValue, ReceiveMessType type) =>
+                    (string stringValue, ReceiveMessType type) => LoomCtrl.QueueOnMainThread(() =>
                     {
+                        // The controller answers on PCCOMM's reader thread: the reply is handled on the main thread.
                         // IsCOMMTimeOut is set by the 30-second timeout in reqPaySuccess. Once it
                         // is set, any late reply from the controller is dropped, so a timed-out
                         // order is never also reported as shipped or retried.
@@ -785,7 +780,7 @@ public partial class MainUIManager : MonoBehaviour
                                 }
                             }
                         }
-                    });
+                    }));
                 // shipmentTime is decremented right after the request is sent, so the response
                 // lambda sees the reduced count. It reaches zero on the last allowed attempt, and
                 // that attempt reports every error type as final.

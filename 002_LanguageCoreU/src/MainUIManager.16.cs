@@ -552,10 +552,10 @@ public partial class MainUIManager : MonoBehaviour
     }
 
     public void OkeyCOMSelectPanel() {
-        // The length check ensures that something remains after the three-character prefix is
-        // removed. For example, "COM7" becomes "7", which becomes 7.
+        // The port number is the name's trailing digits: "COM7" (Windows) and "/dev/ttyS7" (Mono on
+        // Linux) both become 7.
         if (COMDropdown.captionText.text.Trim() != string.Empty && COMDropdown.captionText.text.Length>3) {
-            string com_st = COMDropdown.captionText.text.Remove(0,3);
+            string com_st = System.Text.RegularExpressions.Regex.Match(COMDropdown.captionText.text, @"\d+$").Value;
             int com = -1;
             // If the parse fails, com becomes 0, not -1, so a suffix that is not a number still
             // passes the -1 check and opens port 0.

@@ -183,9 +183,15 @@ public class ResourceManager : MonoBehaviour
 
     IEnumerator doDownTime(string key, DownTimeState state, int count, Action<int> tick, Action done, float step)
     {
+        // Each step ends at start + n*step on the clock, so frame lateness does not add up over the steps.
+        float next = Time.time;
         while (count > 0)
         {
-            yield return new WaitForSeconds(step);
+            next += step;
+            while (Time.time < next)
+            {
+                yield return null;
+            }
             if (state.stop)
             {
                 yield break;

@@ -134,7 +134,7 @@ public class TryAreaManager : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        // Nothing is handled while the main state is Default, including the tracking-loss reset.
+        // Nothing is handled while the main state is InLogin, including the tracking-loss reset.
         if (MainManager.Instance.MainState == MainStateStep.InLogin)
         {
             return;

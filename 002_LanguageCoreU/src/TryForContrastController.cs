@@ -46,7 +46,7 @@ public class TryForContrastController : MonoBehaviour
                 EventController.Instance.reqTryForQuarivik(false, false);
             }
         }
-        // Taking the None branch means comparison is being left; every other state means it is
+        // Taking the OneTry branch means comparison is being left; every other state means it is
         // being entered. The same method serves both directions, so the state must already be
         // updated by the caller before this runs.
         if (MainManager.Instance.TryTypeState == TryTypeManager.OneTry)

@@ -1,5 +1,5 @@
 // Stand-in for the shop's servers: the shop API the kiosk calls (every ConstManager.Url_* it
-// reaches), with the answer shapes its parsers read (see /work/brief/SERVER-CONTRACT.md). Answers
+// reaches), with the answer shapes its parsers read. Answers
 // are computed from data.json (loaded once, changed in memory by orders, payments, dispensing and
 // restocking) and the request.
 using System;
@@ -455,7 +455,7 @@ namespace ShopServer
 			o["first_title"] = Str(p, "title");
 			o["second_title"] = Str(p, "subtitle");
 			o["sale_price"] = Str(p, "price");
-			o["promotion_sale_price"] = Str(p, "promo");
+			o["promotion_sale_price"] = Money(Price(p));   // the price paid (the sale price without a promotion): the order and cart code multiply it by the count
 			o["thumb_img"] = Img(id);
 			o["sell_count"] = Str(p, "sell");
 			o["try_on"] = Str(p, "try_on");

@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static void Reset(string dataFolder)
 		{
 			PlayerLoop.Reset();
+			Input.s_TapFrame = -1;
 			Application.SetDataFolder(dataFolder);
 		}
 
@@ -76,6 +77,13 @@ namespace UnityEngine
 				RunFrame();
 			}
 			return true;
+		}
+
+		// A tap (the mouse pressed and released) at a screen position, seen by the scripts during the next frame.
+		public static void Tap(Vector2 position)
+		{
+			Input.mousePosition = position;
+			Input.s_TapFrame = Time.frameCount;
 		}
 
 		public static IEnumerable<GameObject> AllObjects { get { return PlayerLoop.AllGameObjects(); } }

@@ -68,11 +68,11 @@ namespace ScriptCoreU
                     string path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
                     Debug.Log(path);
                     try {
-                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run", true);
+                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                         if(r1key == null) {
                             // The Run key is created under the current user when it is missing, so
                             // the value can still be written.
-                            r1key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run");
+                            r1key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                         }
                         /*判断程序名称是否存在，如果当前情况不存在则保存，如果存在则跳过步骤*/
                         if(r1key.GetValue(registryName) == null) {
@@ -87,7 +87,7 @@ namespace ScriptCoreU
                         // The finally block reopens the key and logs the resulting on/off state
                         // whether or not the write threw; if the key cannot be opened, nothing is
                         // logged.
-                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run", true);
+                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                         if(r1key != null) {
                             if(r1key.GetValue(registryName) == null) {
                                 Debug.Log("开机自启动为关闭");
@@ -99,9 +99,9 @@ namespace ScriptCoreU
                     }
                 } else {
                     try {
-                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run", true);
+                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                         if(r1key == null) {
-                            r1key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run");
+                            r1key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                         }
                         if(r1key.GetValue(registryName) != null) {
                             // Passing false means that a value removed in the meantime does not
@@ -112,7 +112,7 @@ namespace ScriptCoreU
                         Debug.Log("错误信息：" + error);
 
                     } finally {
-                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run", true);
+                        RegistryKey r1key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                         if(r1key != null) {
                             if(r1key.GetValue(registryName) == null) {
                                 Debug.Log("开机自启动为关闭");
