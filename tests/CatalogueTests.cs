@@ -18,10 +18,9 @@ public class CatalogueTests
 	static Kiosk Open()
 	{
 		var k = new Kiosk();
-		k.Do("type MainUI/LoginPanel/InputField_Account tarsier01");
-		k.Do("type MainUI/LoginPanel/InputField_Password tarsier123");
-		k.Do("call AccountManager.reqLogin");
+		k.Login();
 		k.RunUntil(() => Page(k).isActiveAndEnabled && Page(k).first_title.text.Contains("Aviator"));
+		PlayerHost.Run(0.5f);
 		return k;
 	}
 
@@ -50,19 +49,20 @@ public class CatalogueTests
 			Assert.Equal("8/14", k.UI.Filter_count_Text_1.text);
 			var categories = new[]
 			{
-				Tuple.Create("GlassesType0Button", CommodityFilterTypeMananger.Filter_Myopiaglasses, k.UI.Filter_count_Text_2, "6/6", "Rayon Office"),
-				Tuple.Create("GlassesType2Button", CommodityFilterTypeMananger.Filter_Functionalglasses, k.UI.Filter_count_Text_3, "4/4", "Screen Guard"),
-				Tuple.Create("TransparentContactLensesButton", CommodityFilterTypeMananger.Filter_Transparentglasses, k.UI.Filter_count_Text_1, "4/4", "Clearsight Daily"),
-				Tuple.Create("BeautyContactLensesButton", CommodityFilterTypeMananger.Filter_Beautyglasses, k.UI.Filter_count_Text_1, "4/4", "Irisa Hazel"),
-				Tuple.Create("LensButton", CommodityFilterTypeMananger.Filter_Lens, k.UI.Filter_count_Text_1, "4/4", "Zenith 1.56 AR"),
-				Tuple.Create("NursingSuppliesButton", CommodityFilterTypeMananger.Filter_Nursing, k.UI.Filter_count_Text_1, "3/3", "PureCare Solution 360ml"),
+				Tuple.Create("GlassesType0Button", CommodityFilterTypeMananger.Filter_Myopiaglasses, k.UI.Filter_count_Text_2, "6/6", k.UI.CommodityPanel_2, "Rayon Office"),
+				Tuple.Create("GlassesType2Button", CommodityFilterTypeMananger.Filter_Functionalglasses, k.UI.Filter_count_Text_3, "4/4", k.UI.CommodityPanel_3, "Screen Guard"),
+				Tuple.Create("TransparentContactLensesButton", CommodityFilterTypeMananger.Filter_Transparentglasses, k.UI.Filter_count_Text_1, "4/4", k.UI.CommodityPanel_1, "Clearsight Daily"),
+				Tuple.Create("BeautyContactLensesButton", CommodityFilterTypeMananger.Filter_Beautyglasses, k.UI.Filter_count_Text_1, "4/4", k.UI.CommodityPanel_1, "Irisa Hazel"),
+				Tuple.Create("LensButton", CommodityFilterTypeMananger.Filter_Lens, k.UI.Filter_count_Text_1, "4/4", k.UI.CommodityPanel_1, "Zenith 1.56 AR"),
+				Tuple.Create("NursingSuppliesButton", CommodityFilterTypeMananger.Filter_Nursing, k.UI.Filter_count_Text_1, "3/3", k.UI.CommodityPanel_1, "PureCare Solution 360ml"),
 			};
 			foreach (var c in categories)
 			{
 				k.Do("click CSharpManager/" + c.Item1);
 				Settle(k, c.Item2);
 				Assert.Equal(c.Item4, c.Item3.text);
-				Assert.Equal(c.Item5, k.Main.CommodityEntity.first_title);
+				Assert.True(c.Item5.activeInHierarchy);
+				Assert.Equal(c.Item6, c.Item5.GetComponent<LoopCommodityController>().iCommodityItem[0].first_title);
 			}
 			k.Do("click CSharpManager/GlassesType1Button");
 			Settle(k, CommodityFilterTypeMananger.Filter_Sunglasses);
@@ -78,7 +78,7 @@ public class CatalogueTests
 			k.Do("call MainUIManager.Sunglass_ScrollBarValueChangedEventTrigger");
 			k.RunUntil(() => Loop(k).iCommodityItem.Count == 14);
 			Assert.Equal(14, Filter(k, CommodityFilterTypeMananger.Filter_Sunglasses).start_index);
-			Assert.Equal("14", Loop(k).iCommodityItem[13].entity_index + "");
+			Assert.Equal(14, Loop(k).iCommodityItem[13].entity_index);
 
 			// dragged down two and a half rows (cells 100 high): the twelve tiles show products 9 to 14, the rest hide
 			k.UI.CommodityContent_1_parent_rectTransform.anchoredPosition = new Vector2(0, 250);
@@ -88,9 +88,10 @@ public class CatalogueTests
 			Assert.Equal(Loop(k).iCommodityItem[13].first_title.Replace(" ", ""), tiles[5].MainTitle.text);
 			Assert.All(tiles.Skip(6), t => Assert.False(t.gameObject.activeSelf));
 
-			// the end is reached: no further request
+			// the end is reached: no further request, and the counter follows the scroll
 			k.Do("call MainUIManager.Sunglass_ScrollBarValueChangedEventTrigger");
 			Assert.False(k.Main.dataBaseInteractiveManager.IsReqWWW);
+			Assert.Equal("14/14", k.UI.Filter_count_Text_1.text);
 		}
 	}
 
@@ -181,17 +182,24 @@ public class CatalogueTests
 			Assert.Equal("试戴次数:120  库存:5", page.StatisticsDataPanel.GetComponentInChildren<Text>().text);
 			Assert.Equal("球镜：-6~0，柱镜：-2~0，轴位：0~180", page.LimitDataPanel.GetComponentInChildren<Text>().text);
 
+			// Sunvex Square (no aisle here): a colour shows its own SKU, stock and pictures
+			k.Do("click " + Grid + "6/CommodityItemButton");
+			PlayerHost.Run(0.5f);
+			Assert.EndsWith("SKU-C1071</color>", page.first_title.text);
+			Assert.EndsWith("库存:9", page.StatisticsDataPanel.GetComponentInChildren<Text>().text);
 			DetatilColorItemManager[] colours = page.colorItemContent.GetComponentsInChildren<DetatilColorItemManager>();
 			Assert.Equal(2, colours.Length);
 			string picture = page.colorImgRawImage.GetComponent<ReqImageDownloadManager>().ImageUrl;
 			colours[1].GetComponent<Button>().onClick.Invoke();
-			Assert.Contains("SKU-C1012", page.first_title.text);
-			Assert.EndsWith("库存:3", page.StatisticsDataPanel.GetComponentInChildren<Text>().text);
+			Assert.EndsWith("SKU-C1072</color>", page.first_title.text);
+			Assert.EndsWith("库存:2", page.StatisticsDataPanel.GetComponentInChildren<Text>().text);
 			ReqImageDownloadManager[] previews = page.colorPreviewItemContent.GetComponentsInChildren<ReqImageDownloadManager>();
 			Assert.NotEmpty(previews);
 			Assert.All(previews, p => Assert.NotEqual(picture, p.ImageUrl));
 
 			// the description pictures come one by one as the page is scrolled to its end
+			Assert.Empty(page.DescribePanel.GetComponentsInChildren<ReqImageDownloadManager>());
+			k.Do("call GlassesMainDetailManager.ScrollbarValueChanged");
 			k.Do("call GlassesMainDetailManager.ScrollbarValueChanged");
 			Assert.Equal(2, page.DescribePanel.GetComponentsInChildren<ReqImageDownloadManager>().Length);
 

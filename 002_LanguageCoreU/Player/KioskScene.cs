@@ -112,6 +112,22 @@ public static class KioskScene
 			Set(comment, "CommentImage_RawImage" + n, picture.GetComponent<RawImage>());
 		}
 
+		// the COM port picker shows only when the saved port does not open; the update panel only for an update
+		// (the quit button and panel read it: hidden, a TARSIER kiosk offers the restock login)
+		mainUI.COMSelectPanel = Panel(ui, "COMSelectPanel");
+		mainUI.COMSelectPanel.SetActive(false);
+		mainUI.UpdatePanel = Panel(ui, "UpdatePanel");
+		mainUI.UpdatePanel.SetActive(false);
+
+		// the guide pages show their built-in picture per language until the downloaded one takes its place
+		HelpFunctionPanelCtrl help = ui.GetComponentInChildren<HelpFunctionPanelCtrl>();
+		foreach (string page in new[] { "GuideContent1", "GuideContent2" })
+		{
+			GameObject content = Panel(help.gameObject, page);
+			Panel(content, "RawImage", typeof(RawImage), typeof(LayoutElement), typeof(GuideContentLanguageRawImage)).GetComponent<GuideContentLanguageRawImage>().EnableMin = true;
+			Set(help, page, content);
+		}
+
 		// the restock toasts: their loading animations hold their frames (blank art)
 		GameObject toast = Panel(ui, "ReplenishmentToastPanel");
 		mainUI.ReplenishmentToastPanel = toast;
@@ -143,6 +159,12 @@ public static class KioskScene
 		}
 		hub.GetComponent<OrderManager>().ScanPanel = Panel(ui, "ScanPanel");
 		hub.GetComponent<OrderManager>().ScanPanel.SetActive(false);
+		// the cart row's edit panel holds its dropdowns, hidden until a row is edited
+		ShopCartAttributeParameters attribute = hub.GetComponent<ShopCartManager>().m_ShopCartAttributeParameters;
+		attribute.ShopCartAttributePanel = Panel(ui, "ShopCartAttributePanel");
+		foreach (FieldInfo f in typeof(ShopCartAttributeParameters).GetFields().Where(f => f.FieldType == typeof(Dropdown)))
+			f.SetValue(attribute, Panel(attribute.ShopCartAttributePanel, f.Name, typeof(Dropdown)).GetComponent<Dropdown>());
+		attribute.ShopCartAttributePanel.SetActive(false);
 
 		// the 2D try-on picture sits two levels under its background
 		GameObject try2D = Panel(ui, "Try2DImageBG");
@@ -193,6 +215,14 @@ public static class KioskScene
 		bundle.CMCAttribute_Panel.SetActive(false);
 
 		PlayerHost.LoadScene(typeof(MainManager), typeof(LanguageCoreU.LanguageBehaviour));
+		// the cart edit panel's dropdowns too (woken when the panel first opens); its handlers read the chosen option
+		foreach (FieldInfo f in typeof(ShopCartAttributeParameters).GetFields().Where(f => f.FieldType == typeof(Dropdown)))
+		{
+			Dropdown dropdown = (Dropdown)f.GetValue(attribute);
+			dropdown.options.Add(new Dropdown.OptionData { text = " " });
+			dropdown.gameObject.AddComponent<DropdownOptionValueManager>().DropdownManager =
+				DropdownKind(f.Name.Replace("ShopCartAttribute_", "").Replace("Right", "").Replace("Left", "").Replace("Degress", "Degrees"));
+		}
 		// the bundle item panel's dropdowns too; the code reads their chosen option, so each holds a blank one (not given) until
 		// a list of its kind replaces it
 		foreach (FieldInfo f in typeof(CollocationMonomerCommodityAttributeParameters).GetFields().Where(f => f.FieldType == typeof(Dropdown)))

@@ -95,15 +95,13 @@ public static class Program
 			EventSystem.current.SetSelectedGameObject(go);
 			PlayerHost.Tap(go.transform.position);
 		}
-		else
+		// the pointer handlers on the object (an EventTrigger beside a Button too) see the press as in Unity
+		var data = new PointerEventData(EventSystem.current) { position = go.transform.position };
+		foreach (Component c in go.GetComponents<Component>())
 		{
-			var data = new PointerEventData(EventSystem.current) { position = go.transform.position };
-			foreach (Component c in go.GetComponents<Component>())
-			{
-				if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(data);
-				if (c is IPointerUpHandler) ((IPointerUpHandler)c).OnPointerUp(data);
-				if (c is IPointerClickHandler) ((IPointerClickHandler)c).OnPointerClick(data);
-			}
+			if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(data);
+			if (c is IPointerUpHandler) ((IPointerUpHandler)c).OnPointerUp(data);
+			if (c is IPointerClickHandler) ((IPointerClickHandler)c).OnPointerClick(data);
 		}
 		return "ok";
 	}

@@ -761,7 +761,7 @@ public partial class MainUIManager : MonoBehaviour
                                     // When attempts remain, each listed error is logged with code
                                     // 15 and dispensing is tried again. The retry calls
                                     // reqShipment with the already decremented count, so a
-                                    // starting value of 2 gives attempts at 2, 1 and 0.
+                                    // starting value of 2 gives two attempts, the second final.
                                     if (shipmentTime > 0)
                                     {
                                         if (type == ReceiveMessType.electricMachineNoExist || type == ReceiveMessType.outGoodsPlaneStatusError || type == ReceiveMessType.none || type == ReceiveMessType.electricMachineRunStatusError || type == ReceiveMessType.notOutGoods)

@@ -180,7 +180,7 @@ public class TryFor2DController : MonoBehaviour
             
 
             float eye_x = MainManager.Instance.left_eye_center.x;
-            eye_x = eye_x * YSize / ARscreenY;
+            eye_x = eye_x * XSize / ARscreenX;
             // The 5-unit shift is added in capture pixels, before scaling.
             float eye_y = MainManager.Instance.left_eye_center.y + 5;
             eye_y = eye_y * YSize / ARscreenY;

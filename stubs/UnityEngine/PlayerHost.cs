@@ -57,8 +57,9 @@ namespace UnityEngine
 		public static void RunFrame(float deltaTime = 1f / 30)
 		{
 			PlayerLoop.RunFrame(deltaTime);
-			// something waits on the network: give its thread a moment (returns at once when it answers)
-			if (PlayerLoop.NetworkPending) PlayerLoop.s_NetSignal.WaitOne(5);
+			// something waits on the network: the frame lasts as long in real time, so the clock never outruns
+			// the answer (returns at once when it answers)
+			if (PlayerLoop.NetworkPending) PlayerLoop.s_NetSignal.WaitOne((int)(deltaTime * 1000));
 		}
 
 		public static void Run(float seconds)
