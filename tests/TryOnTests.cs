@@ -380,4 +380,23 @@ public class TryOnTests
 			Assert.Equal("2/2", t.TryModel_4_Number.text);
 		}
 	}
+
+	[Fact]
+	public void ASwipeOverTheTryAreaStepsTheColourRound()
+	{
+		using (var k = new Kiosk())
+		{
+			Login(k);
+			TryManager t = k.Main.tryManager;
+			string id = Choose(k, 1);
+			k.RunUntil(() => Loaded(t.TryModel_1) == id && t.TryModel_1_Number.text == "1/2");
+			TryAreaManager area = GameObject.Find("MainUI/TryPanel").GetComponent<TryAreaManager>();
+			float y = area.TryAreaRect_y + area.TryAreaRect_h * 0.5f, x = area.TryAreaRect_x;
+			string swipe = "drag " + (x + area.TryAreaRect_w * 0.8f) + " " + y + " " + (x + area.TryAreaRect_w * 0.2f) + " " + y;
+			k.Do(swipe);
+			Assert.Equal("2/2", t.TryModel_1_Number.text);
+			k.Do(swipe);
+			Assert.Equal("1/2", t.TryModel_1_Number.text);
+		}
+	}
 }

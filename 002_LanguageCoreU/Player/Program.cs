@@ -38,7 +38,7 @@ public static class Program
 	}
 
 	/// <summary>
-	/// One typed command: click PATH, type PATH TEXT, pick PATH N, call Component.Method args, wait SECONDS, show [PATH].
+	/// One typed command: click PATH, type PATH TEXT, pick PATH N, call Component.Method args, wait SECONDS, show [PATH], drag X1 Y1 X2 Y2.
 	/// </summary>
 	public static string Execute(string line)
 	{
@@ -71,6 +71,14 @@ public static class Program
 			}
 			case "call":
 				return Call(rest);
+			case "drag":
+			{
+				// a swipe in screen pixels: pressed at X1 Y1, moved over 10 frames, released at X2 Y2 (the frame after the command)
+				float[] p = rest.Split(' ').Select(float.Parse).ToArray();
+				PlayerHost.Drag(new Vector2(p[0], p[1]), new Vector2(p[2], p[3]), 10);
+				for (int i = 0; i < 10; i++) PlayerHost.RunFrame();
+				return "ok";
+			}
 		}
 		return "unknown command: " + words[0];
 	}

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: Input (no touch or keys; the mouse only in a tap the host makes, PlayerHost.Tap).
+// Part of the stand-in for the Unity engine: Input (no touch or keys; the mouse only in a tap or a drag the host makes, PlayerHost.Tap/Drag).
 namespace UnityEngine
 {
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
@@ -12,14 +12,19 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static Vector3 mousePosition { get; internal set; }
+		// the pointer: at s_From in the press frame, moving linearly to s_To at the release frame (a tap: both the same)
+		internal static Vector3 s_From, s_To;
+		public static Vector3 mousePosition
+		{
+			get { return s_UpFrame > s_TapFrame ? s_From + (s_To - s_From) * Mathf.Clamp01((Time.frameCount - s_TapFrame) / (float)(s_UpFrame - s_TapFrame)) : s_To; }
+		}
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new System.ArgumentException("Index out of bounds."); }
-		// the frame of the host's tap: the left button goes down and up again within it
-		internal static int s_TapFrame = -1;
-		public static bool GetMouseButton(int button) { return button == 0 && Time.frameCount == s_TapFrame; }
+		// the frames of the host's press and release of the left button (a tap: the same frame; a drag: held in between)
+		internal static int s_TapFrame = -1, s_UpFrame = -1;
+		public static bool GetMouseButton(int button) { return button == 0 && (Time.frameCount == s_TapFrame || Time.frameCount > s_TapFrame && Time.frameCount < s_UpFrame); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == s_TapFrame; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == s_TapFrame; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == s_UpFrame; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
 		public static float GetAxis(string axisName) { return 0; }
 	}

@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static void Reset(string dataFolder)
 		{
 			PlayerLoop.Reset();
-			Input.s_TapFrame = -1;
+			Input.s_TapFrame = Input.s_UpFrame = -1;
 			Application.SetDataFolder(dataFolder);
 		}
 
@@ -83,8 +83,17 @@ namespace UnityEngine
 		// A tap (the mouse pressed and released) at a screen position, seen by the scripts during the next frame.
 		public static void Tap(Vector2 position)
 		{
-			Input.mousePosition = position;
+			Drag(position, position, 0);
+		}
+
+		// A drag: the mouse pressed at from in the next frame, held while it moves linearly over the following frames,
+		// released at to the given number of frames after the press.
+		public static void Drag(Vector2 from, Vector2 to, int frames)
+		{
+			Input.s_From = from;
+			Input.s_To = to;
 			Input.s_TapFrame = Time.frameCount;
+			Input.s_UpFrame = Time.frameCount + frames;
 		}
 
 		public static IEnumerable<GameObject> AllObjects { get { return PlayerLoop.AllGameObjects(); } }
