@@ -64,7 +64,8 @@ public class Kiosk : IDisposable
 {
 	public readonly ShopServerProcess Server = new ShopServerProcess();
 	// One folder for every test of a run: the language files' paths are fixed once per process (LanguageProperties).
-	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Process.GetCurrentProcess().Id);
+	public static readonly string SharedDataFolder = Path.Combine(Path.GetTempPath(), "kiosk-tests-" + Process.GetCurrentProcess().Id);
+	public readonly string DataFolder = SharedDataFolder;
 	public MainManager Main { get { return MainManager.Instance; } }
 	public MainUIManager UI { get { return MainManager.Instance.mainUIManager; } }
 

@@ -11,34 +11,26 @@ using Xunit;
 // The small rules the jobs rest on, through the kiosk's own code, without a server.
 public class RuleTests : IDisposable
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "rules-" + Guid.NewGuid().ToString("N"));
-	readonly string languageRoot;
-	readonly bool madeLanguageRoot;
+	// LanguageProperties keeps the data folder it first meets for the whole process, as in the player: the same
+	// folder as the kiosk tests', filled with the shipped files.
+	readonly string data = Kiosk.SharedDataFolder;
 
 	public RuleTests()
 	{
-		PlayerHost.Reset(data);
-		// LanguageProperties and LanguageCore live as long as the process, as in the player: they keep the data
-		// folder they first met (this one, or an earlier test's), so the shipped files go there. Read by reflection:
-		// naming the field here would let Mono fix the path when it compiles this constructor, before the Reset.
-		string language = (string)typeof(LanguageProperties).GetField("language").GetValue(null);
-		languageRoot = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(language)));
-		madeLanguageRoot = !Directory.Exists(languageRoot);
-		// KioskScene.ShippedAssets names the shadow copy xunit runs from, which has no Assets: the build output has them.
-		string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets");
+		if (Directory.Exists(data)) Directory.Delete(data, true);
+		string from = KioskScene.ShippedAssets;
 		foreach (string f in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
 		{
-			string to = languageRoot + f.Substring(from.Length);
+			string to = data + f.Substring(from.Length);
 			Directory.CreateDirectory(Path.GetDirectoryName(to));
 			File.Copy(f, to, true);
 		}
+		PlayerHost.Reset(data);
 	}
 
 	public void Dispose()
 	{
 		PlayerHost.Reset(data);
-		Directory.Delete(data, true);
-		if (madeLanguageRoot && Directory.Exists(languageRoot)) Directory.Delete(languageRoot, true);
 	}
 
 	[Fact]
