@@ -18,19 +18,10 @@ public class DeviceTests
 		k.RunUntil(() => { Thread.Sleep(10); return condition(); }, seconds);
 	}
 
-	// Kiosk.Login types into MainUI/AccountManager/..., which the scene no longer has: the login panel's fields.
-	static void Login(Kiosk k)
-	{
-		k.Do("type MainUI/LoginPanel/InputField_Account tarsier01");
-		k.Do("type MainUI/LoginPanel/InputField_Password tarsier123");
-		k.Do("call AccountManager.reqLogin");
-		k.RunUntil(() => k.Main.MainState == MainStateStep.InMain);
-	}
-
 	// The customer opens the first product, buys it now and submits: the kiosk connects to Pusher and orders.
 	static OrderManager SubmitOrder(Kiosk k)
 	{
-		Login(k);
+		k.Login();
 		k.RunUntil(() => GameObject.Find("MainUI/CommodityPanel_1/Viewport/CommodityContent_1_parent/0") != null);
 		k.Do("click MainUI/CommodityPanel_1/Viewport/CommodityContent_1_parent/0");
 		k.Do("call OrderManager.GoOrder_MainDetail");
@@ -75,7 +66,7 @@ public class DeviceTests
 	{
 		using (var k = new Kiosk())
 		{
-			Login(k);
+			k.Login();
 			k.Do("call CaptureController.CaptureScreenshot DetectionPoint_2d");
 			k.RunUntil(() => k.Main.left_eye_center != Vector2.zero);
 
@@ -106,7 +97,7 @@ public class DeviceTests
 	{
 		using (var k = new Kiosk())
 		{
-			Login(k);
+			k.Login();
 			k.Do("wait 0.1");   // PCCOMM, added at login, starts: it opens COM.txt's port and its reader
 
 			Assert.Equal(ReceiveMessType.outGoods, Vend(k, "11").Last());
@@ -118,7 +109,7 @@ public class DeviceTests
 	{
 		using (var k = new Kiosk())
 		{
-			Login(k);
+			k.Login();
 			k.Do("wait 0.1");
 			Assert.Equal(ReceiveMessType.outGoods, Vend(k, "12").Last());
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -69,8 +70,13 @@ public class Kiosk : IDisposable
 	public MainManager Main { get { return MainManager.Instance; } }
 	public MainUIManager UI { get { return MainManager.Instance.mainUIManager; } }
 
+	// What the kiosk logs while it runs (also written on as before).
+	public readonly List<string> Logged = new List<string>();
+	readonly Action<string> log = PlayerHost.Log;
+
 	public Kiosk(ScreenName screen = ScreenName.Main)
 	{
+		PlayerHost.Log = line => { lock (Logged) Logged.Add(line); log(line); };
 		if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
 		KioskScene.Load(DataFolder, Server.Url, screen);
 		PlayerHost.RunFrame();
@@ -101,5 +107,6 @@ public class Kiosk : IDisposable
 	{
 		Server.Dispose();
 		PlayerHost.Reset(DataFolder);
+		PlayerHost.Log = log;
 	}
 }

@@ -10,14 +10,6 @@ using Xunit;
 // first commit's callers in the scene as the player loads it.
 public class ResourceTests
 {
-	static void Login(Kiosk k)
-	{
-		k.Do("type MainUI/LoginPanel/InputField_Account tarsier01");
-		k.Do("type MainUI/LoginPanel/InputField_Password tarsier123");
-		k.Do("call AccountManager.reqLogin");
-		k.RunUntil(() => k.Main.MainState == MainStateStep.InMain);
-	}
-
 	// The colours of a product in the server stand-in's data: one material each in its model.
 	static int Colours(string productId)
 	{
@@ -41,7 +33,7 @@ public class ResourceTests
 		using (var k = new Kiosk())
 		{
 			TryManager t = k.Main.tryManager;
-			Login(k);
+			k.Login();
 			// the list opens with its first product on the face
 			k.RunUntil(() => GameObject.Find(Tile(3)) != null);
 			string first = ProductOf(0);
@@ -139,7 +131,7 @@ public class ResourceTests
 		using (var k = new Kiosk())
 		{
 			ShareScreenshotManager s = k.Main.shareScreenshotManager;
-			Login(k);
+			k.Login();
 			Action share = () =>
 			{
 				k.Do("click CSharpManager/ShareClickButton");

@@ -452,69 +452,55 @@ public class SessionTests
 	[Fact]
 	public void ALoginElsewhereEndsTheSessionAQuitSignsTheMachineOutAndTheNextStartSignsInByItself()
 	{
-		var logged = new List<string>();
-		Action<string> log = PlayerHost.Log;
-		PlayerHost.Log = line => { logged.Add(line); log(line); };
-		try
+		using (var k = new Kiosk())
 		{
-			using (var k = new Kiosk())
-			{
-				k.Login();
-				k.RunUntil(() => !k.UI.LoginPanel.activeSelf);
-				// the account signs in on another machine; the kiosk hears it with its next product request
-				k.Server.Post("/api/v1/machinelogin", "account=tarsier01&password=tarsier123");
-				k.Do("click CSharpManager/GlassesType0Button");
-				k.RunUntil(() => k.UI.LoginoutContent.text != string.Empty);
-				Assert.Matches("^你的账号于 <color=red>\\d\\d:\\d\\d</color> 在其他机器登录$", k.UI.LoginoutContent.text);
-				k.Do("call MainUIManager.SignInAgain");
-				Assert.Equal(MainStateStep.InLogin, k.Main.MainState);
-				Assert.True(k.UI.LoginPanel.activeSelf);
-				Assert.Equal(string.Empty, k.Main.MachineID);
-				k.Do("call AccountManager.reqLogin");
-				k.RunUntil(() => k.Main.MainState == MainStateStep.InMain && !k.UI.LoginPanel.activeSelf);
+			k.Login();
+			k.RunUntil(() => !k.UI.LoginPanel.activeSelf);
+			// the account signs in on another machine; the kiosk hears it with its next product request
+			k.Server.Post("/api/v1/machinelogin", "account=tarsier01&password=tarsier123");
+			k.Do("click CSharpManager/GlassesType0Button");
+			k.RunUntil(() => k.UI.LoginoutContent.text != string.Empty);
+			Assert.Matches("^你的账号于 <color=red>\\d\\d:\\d\\d</color> 在其他机器登录$", k.UI.LoginoutContent.text);
+			k.Do("call MainUIManager.SignInAgain");
+			Assert.Equal(MainStateStep.InLogin, k.Main.MainState);
+			Assert.True(k.UI.LoginPanel.activeSelf);
+			Assert.Equal(string.Empty, k.Main.MachineID);
+			k.Do("call AccountManager.reqLogin");
+			k.RunUntil(() => k.Main.MainState == MainStateStep.InMain && !k.UI.LoginPanel.activeSelf);
 
-				k.Do("call MainUIManager.QuitEventTrigger");
-				Assert.False(k.UI.MTX_QuitPanel.activeSelf);
-				k.Do("call MainUIManager.Main_ApplicationQuit");
-				k.RunUntil(() => logged.Contains("Application.Quit"));
-				Assert.True(k.Main.MainLogout);
-				Assert.False(k.UI.QuitPanel.activeSelf);
-				// the next start signs the saved account in by itself
-				KioskScene.Load(k.DataFolder, k.Server.Url);
-				k.RunUntil(() => k.Main.MainState == MainStateStep.InMain);
-				Assert.Equal("M1", k.Main.MachineID);
-			}
+			k.Do("call MainUIManager.QuitEventTrigger");
+			Assert.False(k.UI.MTX_QuitPanel.activeSelf);
+			k.Do("call MainUIManager.Main_ApplicationQuit");
+			k.RunUntil(() => k.Logged.Contains("Application.Quit"));
+			Assert.True(k.Main.MainLogout);
+			Assert.False(k.UI.QuitPanel.activeSelf);
+			// the next start signs the saved account in by itself
+			KioskScene.Load(k.DataFolder, k.Server.Url);
+			k.RunUntil(() => k.Main.MainState == MainStateStep.InMain);
+			Assert.Equal("M1", k.Main.MachineID);
 		}
-		finally { PlayerHost.Log = log; }
 	}
 
 	[Fact]
 	public void AQuitAfterALoginElsewhereIsRefusedByTheStandInAndASwitchedAccountQuitsWithoutIt()
 	{
-		var logged = new List<string>();
-		Action<string> log = PlayerHost.Log;
-		PlayerHost.Log = line => { logged.Add(line); log(line); };
-		try
+		using (var k = new Kiosk())
 		{
-			using (var k = new Kiosk())
-			{
-				k.Login();
-				k.RunUntil(() => !k.UI.LoginPanel.activeSelf);
-				k.Server.Post("/api/v1/machinelogin", "account=tarsier01&password=tarsier123");
-				k.Do("call MainUIManager.Loginout_QuitApplication");
-				k.RunUntil(() => logged.Contains("Application.Quit"));
-				Assert.False(k.Main.MainLogout);
+			k.Login();
+			k.RunUntil(() => !k.UI.LoginPanel.activeSelf);
+			k.Server.Post("/api/v1/machinelogin", "account=tarsier01&password=tarsier123");
+			k.Do("call MainUIManager.Loginout_QuitApplication");
+			k.RunUntil(() => k.Logged.Contains("Application.Quit"));
+			Assert.False(k.Main.MainLogout);
 
-				logged.Clear();
-				k.Do("call MainUIManager.SwitchAccount");
-				k.Login("mtx01", "mtx12345");
-				Assert.Equal(SystemTypeManager.MTX, k.Main.MainSystem);
-				k.Do("call MainUIManager.Main_ApplicationQuit");
-				Assert.Contains("Application.Quit", logged);
-				Assert.False(k.Main.MainLogout);
-			}
+			k.Logged.Clear();
+			k.Do("call MainUIManager.SwitchAccount");
+			k.Login("mtx01", "mtx12345");
+			Assert.Equal(SystemTypeManager.MTX, k.Main.MainSystem);
+			k.Do("call MainUIManager.Main_ApplicationQuit");
+			Assert.Contains("Application.Quit", k.Logged);
+			Assert.False(k.Main.MainLogout);
 		}
-		finally { PlayerHost.Log = log; }
 	}
 
 	[Fact]
