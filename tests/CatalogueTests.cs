@@ -190,7 +190,7 @@ public class CatalogueTests
 			DetatilColorItemManager[] colours = page.colorItemContent.GetComponentsInChildren<DetatilColorItemManager>();
 			Assert.Equal(2, colours.Length);
 			string picture = page.colorImgRawImage.GetComponent<ReqImageDownloadManager>().ImageUrl;
-			colours[1].GetComponent<Button>().onClick.Invoke();
+			k.Do("click MainUI/GlassesMainDetailPanel/colorItemContent/colorItem[2]");
 			Assert.EndsWith("SKU-C1072</color>", page.first_title.text);
 			Assert.EndsWith("库存:2", page.StatisticsDataPanel.GetComponentInChildren<Text>().text);
 			ReqImageDownloadManager[] previews = page.colorPreviewItemContent.GetComponentsInChildren<ReqImageDownloadManager>();

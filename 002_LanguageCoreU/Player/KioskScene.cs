@@ -71,11 +71,13 @@ public static class KioskScene
 		Panel(ui, "ContrastMainPanel", typeof(OpenContrastPanelCtrl)).SetActive(false);
 
 		// the login panel: AccountManager hides its own object, and the logout shows LoginPanel again
-		GameObject login = Panel(ui, "LoginPanel", typeof(AccountManager));
+		GameObject login = Panel(ui, "LoginPanel", typeof(AccountManager), typeof(InputInactiveManager));
 		mainUI.LoginPanel = login;
 		AccountManager account = login.GetComponent<AccountManager>();
 		account.AccountInputField = Panel(login, ConstManager.InputField_Account, typeof(Image), typeof(InputField)).GetComponent<InputField>();
 		account.PasswordField = Panel(login, ConstManager.InputField_Password, typeof(Image), typeof(InputField)).GetComponent<InputField>();
+		// the keyboard's Tab steps from one field to the next
+		login.GetComponent<InputInactiveManager>().InputInactiveArray = new[] { account.AccountInputField, account.PasswordField };
 		// laid out apart from the rest: a tap there hits the field itself (AccountManager opens the keyboard by its name)
 		account.AccountInputField.transform.localPosition = new Vector3(540, 1160, 0);
 		account.PasswordField.transform.localPosition = new Vector3(540, 1040, 0);
@@ -165,6 +167,11 @@ public static class KioskScene
 		foreach (FieldInfo f in typeof(ShopCartAttributeParameters).GetFields().Where(f => f.FieldType == typeof(Dropdown)))
 			f.SetValue(attribute, Panel(attribute.ShopCartAttributePanel, f.Name, typeof(Dropdown)).GetComponent<Dropdown>());
 		attribute.ShopCartAttributePanel.SetActive(false);
+
+		// the detection's message shows in its capture panel
+		DetectionController detection = hub.GetComponent<DetectionController>();
+		detection.CapturePanel = Panel(hub, "CapturePanel");
+		detection.DetectionErrorText = Panel(detection.CapturePanel, "DetectionErrorText", typeof(Text)).GetComponent<Text>();
 
 		// the 2D try-on picture sits two levels under its background
 		GameObject try2D = Panel(ui, "Try2DImageBG");
@@ -270,6 +277,9 @@ public static class KioskScene
 		Part(page, "ADBLDataPanel", "ADBLDataPanel");
 		Part(page, "CollocationCombinationPanel", "CollocationCombinationPanel");
 		Part(page, "CollocationMonomerClone", "CollocationCombinationPanel/CollocationMonomerList/CollocationMonomerClone");
+		// the bundle's product and totals show in the bundle panel, hidden for a product without add-ons
+		foreach (FieldInfo f in page.GetType().GetFields().Where(f => f.Name.StartsWith("CollocationSubject") || f.Name.StartsWith("CollocationMonomer_")))
+			Part(page, f.Name, "CollocationCombinationPanel/" + f.Name, f.FieldType);
 		foreach (string tab in new[] { "DescribeButton", "CommentButton" })
 		{
 			Part(page, null, tab + "/Text", typeof(Text));

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -57,7 +59,7 @@ public static class Program
 			{
 				int space = rest.IndexOf(' ');
 				// a path may hold spaces ("ReplenishmentItem (1)"): the text starts after the first prefix that names an object
-				while (space >= 0 && GameObject.Find(rest.Substring(0, space)) == null) space = rest.IndexOf(' ', space + 1);
+				while (space >= 0 && Locate(rest.Substring(0, space)) == null) space = rest.IndexOf(' ', space + 1);
 				InputField field = Find(space < 0 ? rest : rest.Substring(0, space)).GetComponent<InputField>();
 				field.text = space < 0 ? string.Empty : rest.Substring(space + 1);
 				field.onEndEdit.Invoke(field.text);
@@ -85,9 +87,28 @@ public static class Program
 
 	static GameObject Find(string path)
 	{
-		GameObject go = GameObject.Find(path);
+		GameObject go = Locate(path);
 		if (go == null) throw new ArgumentException("no active object at " + path);
 		return go;
+	}
+
+	// A path as GameObject.Find reads it; with a step NAME[N] in it, each step is the Nth active object of that name
+	// under the one before (from 1; a plain step is the first): .../colorItemContent/colorItem[2] is the second swatch.
+	static GameObject Locate(string path)
+	{
+		if (!path.Contains("[")) return GameObject.Find(path);
+		IEnumerable<Transform> level = PlayerHost.AllObjects.Select(g => g.transform);
+		Transform found = null;
+		foreach (string step in path.Split('/'))
+		{
+			Match m = Regex.Match(step, @"^(.*)\[(\d+)\]$");
+			string name = m.Success ? m.Groups[1].Value : step;
+			int n = m.Success ? int.Parse(m.Groups[2].Value) : 1;
+			found = level.Where(t => t.name == name && t.gameObject.activeInHierarchy).ElementAtOrDefault(n - 1);
+			if (found == null) return null;
+			level = found.Cast<Transform>();
+		}
+		return found.gameObject;
 	}
 
 	static string Click(GameObject go)
