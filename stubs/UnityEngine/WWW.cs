@@ -67,7 +67,13 @@ namespace UnityEngine
 		internal HttpExchange(string url, string method, byte[] postData, Dictionary<string, string> requestHeaders, int timeoutMs)
 		{
 			if (url != null && url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) { ReadFile(url); return; }
-			Interlocked.Increment(ref PlayerLoop.s_PendingNet);
+			int pending = Interlocked.Increment(ref PlayerLoop.s_PendingNet);
+			// Mono starts each HttpWebRequest on a thread-pool thread, which can wait there for its ServicePoint's lock
+			// while the lock's holder waits on the pool. Unity's own HTTP takes no pool thread: one a request under way,
+			// besides the cores' own, keeps the scripts' timers and pool work running.
+			int workers, io;
+			ThreadPool.GetMinThreads(out workers, out io);
+			if (workers < pending + Environment.ProcessorCount) ThreadPool.SetMinThreads(pending + Environment.ProcessorCount, io);
 			var th = new Thread(() =>
 			{
 				try { Send(url, method, postData, requestHeaders, timeoutMs); }
