@@ -512,8 +512,12 @@ public class SessionTests
 			foreach (string key in new[] { "Row1/t", "Row1/y", "Row0/Backspace", "Row2/a", "Row1/r", "Row2/s", "Row1/i", "Row1/e", "Row1/r", "Row0/0", "Row0/1" })
 				k.Do("click CSharpManager/osk/" + key);
 			Assert.Equal("tarsier01", k.Main.ScreenKeyboardController.osk.gameObject.activeSelf ? Text("MainUI/LoginPanel/InputField_Account/m_TextComponent") : null);
+			// its Tab steps to the password field, as does a tap on that field
+			foreach (string key in new[] { "Row1/Tab", "Row1/t", "Row2/a", "Row1/r" })
+				k.Do("click CSharpManager/osk/" + key);
+			Assert.Equal("tar", GameObject.Find("MainUI/LoginPanel/InputField_Password").GetComponent<InputField>().text);
 			k.Do("click MainUI/LoginPanel/InputField_Password");
-			foreach (string key in new[] { "Row1/t", "Row2/a", "Row1/r", "Row2/s", "Row1/i", "Row1/e", "Row1/r", "Row0/1", "Row0/2", "Row0/3" })
+			foreach (string key in new[] { "Row2/s", "Row1/i", "Row1/e", "Row1/r", "Row0/1", "Row0/2", "Row0/3" })
 				k.Do("click CSharpManager/osk/" + key);
 			Assert.Equal("tarsier123", k.Main.ScreenKeyboardController.inputField.text);
 			Assert.Equal("tarsier01", GameObject.Find("MainUI/LoginPanel/InputField_Account").GetComponent<InputField>().text);
