@@ -64,6 +64,7 @@ namespace auto_setup
             catch (Exception e)
             {
                 Console.WriteLine("更新错误：" + e.ToString());
+                label1.Text = "更新错误：" + e.Message;
             }
         }
 
@@ -116,7 +117,7 @@ namespace auto_setup
                     {
                         if (result != null)
                         {
-                            if (File.Exists(result) && result.EndsWith(".exe"))
+                            if (writeValue == target_dir_path && File.Exists(result) && result.EndsWith(".exe"))
                             {
                                 writeValue = result;
                             }
@@ -131,7 +132,11 @@ namespace auto_setup
                     sw.Close();
                     mtx.Close();
                 }
-                catch {}
+                catch (Exception e)
+                {
+                    Console.WriteLine("写入安装配置失败：" + e.ToString());
+                    MessageBox.Show("写入安装配置失败：" + e.Message);
+                }
 
                 Application.Exit();
             }
@@ -158,7 +163,7 @@ namespace auto_setup
                 {
                     System.IO.FileInfo fileInfo = (System.IO.FileInfo)sysInfo;
 
-                    if (fileInfo.Name.Contains("ZalnotroNT"))
+                    if (fileInfo.Name.Contains("ZalnotroNT") && fileInfo.Name.EndsWith(".exe"))
                     {
                         callback.Invoke(sysInfo.FullName.ToString());
                         return;
