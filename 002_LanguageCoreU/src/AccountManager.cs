@@ -69,7 +69,7 @@ public class AccountManager : MonoBehaviour
         ScriptCoreU.SystemCoreU.fireShortcutOnDesktop("ZallaVex", System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName, null, null);
     }
 
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetKeyDown(KeyCode.Return))
         {
@@ -204,21 +204,21 @@ public class AccountManager : MonoBehaviour
                                 MainManager.Instance.MachineID = jsonData["machine_id"].ToString();
                                 MainManager.Instance.machine_md5_token = jsonData["machine_md5_token"].ToString();
                                 MainManager.Instance.machine_verify_token = jsonData["machine_verify_token"].ToString();
-                                if(jsonData["optometry_guide"] != null)
+                                if(((IDictionary)jsonData).Contains("optometry_guide") && jsonData["optometry_guide"] != null)
                                 {
                                     MainManager.Instance.optometry_guide = jsonData["optometry_guide"].ToString();   
                                 }
-                                if(jsonData["after_sale_protection"] != null)
+                                if(((IDictionary)jsonData).Contains("after_sale_protection") && jsonData["after_sale_protection"] != null)
                                 {
                                     MainManager.Instance.after_sale_protection = jsonData["after_sale_protection"].ToString();   
                                 }
 
-                                if(jsonData["customer_logo"] != null)
+                                if(((IDictionary)jsonData).Contains("customer_logo") && jsonData["customer_logo"] != null)
                                 {
                                     string customer_logo = jsonData["customer_logo"].ToString();
                                     MainManager.Instance.resourceManager.SaveLogoImage(customer_logo, Logo_Image, account); 
                                 }
-                                if(jsonData["machine_type"] != null)
+                                if(((IDictionary)jsonData).Contains("machine_type") && jsonData["machine_type"] != null)
                                 {
                                     string machine_type = jsonData["machine_type"].ToString();
                                     if (machine_type.Contains("MTX"))
@@ -227,12 +227,12 @@ public class AccountManager : MonoBehaviour
                                     }
                                     else if (machine_type.Contains("tarsier"))
                                     {
-                                        if(jsonData["customer_telphone"] != null)
+                                        if(((IDictionary)jsonData).Contains("customer_telphone") && jsonData["customer_telphone"] != null)
                                         {
                                             MainManager.Instance.customer_telphone = jsonData["customer_telphone"].ToString();   
                                         }
 
-                                        if (jsonData["vendor_type"] != null)
+                                        if (((IDictionary)jsonData).Contains("vendor_type") && jsonData["vendor_type"] != null)
                                         {
                                             string vendor_type = jsonData["vendor_type"].ToString();
                                             if (vendor_type == "A")
@@ -250,12 +250,12 @@ public class AccountManager : MonoBehaviour
                                         }
 
 
-                                        if (jsonData["is_pos"] != null)
+                                        if (((IDictionary)jsonData).Contains("is_pos") && jsonData["is_pos"] != null)
                                         {
                                             MainManager.Instance.PrinterState = jsonData["is_pos"].ToString();
                                         }
 
-                                        if (jsonData["max_shipment_count"] != null)
+                                        if (((IDictionary)jsonData).Contains("max_shipment_count") && jsonData["max_shipment_count"] != null)
                                         {
                                             int ShipmentTime = 1;
                                             int.TryParse(jsonData["max_shipment_count"].ToString(), out ShipmentTime);
@@ -273,7 +273,7 @@ public class AccountManager : MonoBehaviour
 
                                 }
 
-                                if (jsonData["is_can_share_photo"] != null)
+                                if (((IDictionary)jsonData).Contains("is_can_share_photo") && jsonData["is_can_share_photo"] != null)
                                 {
                                     bool is_can_share_photo = false;
                                     bool.TryParse(jsonData["is_can_share_photo"].ToString(), out is_can_share_photo);
@@ -289,7 +289,7 @@ public class AccountManager : MonoBehaviour
                                     }
                                 }
 
-                                if(jsonData["customer_wechat_appid"] != null)
+                                if(((IDictionary)jsonData).Contains("customer_wechat_appid") && jsonData["customer_wechat_appid"] != null)
                                 {
                                     MainManager.Instance.customer_wechat_appid = jsonData["customer_wechat_appid"].ToString(); 
                                 }
@@ -331,6 +331,7 @@ public class AccountManager : MonoBehaviour
             {
                 ResultCallback(LanguageCoreU.LanguageCore.Instance.GetValueByKey("Login.Failure", "登录失败，请稍后再试！") + "\n" + www.error, 3.0f);
                 Debug.Log(www.error);
+                www.Dispose();
             }
         }
     }
@@ -404,6 +405,11 @@ public class AccountManager : MonoBehaviour
                     {
                         if (this != null && LoginLogo != null)
                         {
+                            Texture oldTexture = LoginLogo.GetComponent<RawImage>().texture;
+                            if (oldTexture != null && oldTexture != logoIcon && oldTexture != texture)
+                            {
+                                Destroy(oldTexture);
+                            }
                             LoginLogo.GetComponent<RawImage>().texture = texture;
 
                             float width = texture.width;
@@ -456,6 +462,11 @@ public class AccountManager : MonoBehaviour
                 {
                     if (this != null && LoginLogo != null)
                     {
+                        Texture oldTexture = LoginLogo.GetComponent<RawImage>().texture;
+                        if (oldTexture != null && oldTexture != logoIcon && oldTexture != texture)
+                        {
+                            Destroy(oldTexture);
+                        }
                         LoginLogo.GetComponent<RawImage>().texture = texture;
 
                         float width = texture.width;
@@ -534,6 +545,7 @@ public class AccountManager : MonoBehaviour
                 {
                     callback.Invoke(null);
                 }
+                www.Dispose();
             }
         }
     }
