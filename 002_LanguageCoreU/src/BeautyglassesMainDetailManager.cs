@@ -1384,6 +1384,8 @@ public class BeautyglassesMainDetailManager : MonoBehaviour
 
         float.TryParse(MainManager.Instance.CommodityEntity.promotion_sale_price, out promotion_sale_price);
         float.TryParse(MainManager.Instance.CommodityEntity.sale_price, out sale_price);
+        if (MainManager.Instance.CommodityEntity.promotion_sale_price == "-1")
+            promotion_sale_price = sale_price;
 
         int LeftEye_selectCount = 0;
         int.TryParse(LeftEye_selectNumber.text.Trim(), out LeftEye_selectCount);
