@@ -70,9 +70,9 @@ public class CaptureController : MonoBehaviour
         MainManager.Instance.CaptureScale.y = photoNew.height;
 
         byte[] bytes = photoNew.EncodeToPNG();
-        // The file goes under Application.dataPath/Resources, a path that is writable in the
-        // editor; a built player's data folder may not allow writing.
-        string fileDirection = Application.dataPath + "/Resources";
+        // The file goes under Application.persistentDataPath, a path that is writable in the
+        // editor and in built players.
+        string fileDirection = Application.persistentDataPath;
         if (!Directory.Exists(fileDirection))
         {
             Directory.CreateDirectory(fileDirection);
