@@ -39,14 +39,14 @@ public class CommentClickItemtoBigImage : MonoBehaviour
                      {
                          // Wide picture: frame width is kept and height scaled, e.g. frame 800x800
                          // with a 1600x900 texture gives 800x450.
-                         Vector2 temp_Size = new Vector2(temp.x, temp.y *m_Texture2D.height / (m_Texture2D.width * 1.0f));
+                         Vector2 temp_Size = new Vector2(temp.x, temp.x *m_Texture2D.height / (m_Texture2D.width * 1.0f));
                          ItemCtrl.BigImage.GetComponentInChildren<RawImage>().transform.FindChild("BigImage").gameObject.GetComponent<RectTransform>().sizeDelta = temp_Size;
                      }
                      else
                      {
                          // Tall picture: frame height is kept and width scaled, e.g. frame 800x800
                          // with a 900x1600 texture gives 450x800.
-                         Vector2 temp_Size = new Vector2(temp.x * m_Texture2D.width / (m_Texture2D.height * 1.0f), temp.y);
+                         Vector2 temp_Size = new Vector2(temp.y * m_Texture2D.width / (m_Texture2D.height * 1.0f), temp.y);
                          ItemCtrl.BigImage.GetComponentInChildren<RawImage>().transform.FindChild("BigImage").gameObject.GetComponent<RectTransform>().sizeDelta = temp_Size;
                      }
 
