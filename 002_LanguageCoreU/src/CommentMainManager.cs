@@ -1126,6 +1126,7 @@ public class CommentMainManager : MonoBehaviour
                                 }
                             }
 
+                            www.Dispose();
                             yield break;
 
                         }
@@ -1831,6 +1832,7 @@ public class CommentMainManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
             }
         }
     }
@@ -1840,13 +1842,19 @@ public class CommentMainManager : MonoBehaviour
 
     #region 全部评论
 
+    private Coroutine comment_scrollWait;
+
     /// <summary>
     /// 全部评论向上滚动触发
     /// </summary>
     public void CommentAll_ScrollBarValueChangedEventTrigger()
     {
-        // A new wait starts on every value change, and the top button is updated immediately.
-        StartCoroutine(CommentAll_ScrollBarValueChangedIEnumerator());
+        // The wait restarts on every value change, and the top button is updated immediately.
+        if (comment_scrollWait != null)
+        {
+            StopCoroutine(comment_scrollWait);
+        }
+        comment_scrollWait = StartCoroutine(CommentAll_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_all != null)
         {
@@ -1903,7 +1911,11 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentGood_ScrollBarValueChangedEventTrigger()
     {
-        StartCoroutine(CommentGood_ScrollBarValueChangedIEnumerator());
+        if (comment_scrollWait != null)
+        {
+            StopCoroutine(comment_scrollWait);
+        }
+        comment_scrollWait = StartCoroutine(CommentGood_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_good != null)
         {
@@ -1951,7 +1963,11 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentPoor_ScrollBarValueChangedEventTrigger()
     {
-        StartCoroutine(CommentPoor_ScrollBarValueChangedIEnumerator());
+        if (comment_scrollWait != null)
+        {
+            StopCoroutine(comment_scrollWait);
+        }
+        comment_scrollWait = StartCoroutine(CommentPoor_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_poor != null)
         {
@@ -1999,7 +2015,11 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentImg_ScrollBarValueChangedEventTrigger()
     {
-        StartCoroutine(CommentImg_ScrollBarValueChangedIEnumerator());
+        if (comment_scrollWait != null)
+        {
+            StopCoroutine(comment_scrollWait);
+        }
+        comment_scrollWait = StartCoroutine(CommentImg_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_img != null)
         {
