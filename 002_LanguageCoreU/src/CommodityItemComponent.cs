@@ -43,6 +43,10 @@ public class CommodityItemComponent : MonoBehaviour
 
     private bool show2DImage = false;
 
+    private Coroutine loadItemImageCoroutine;
+    private Texture2D loadedItemTexture;
+    private int mainTitleFontSize = 0;
+
     void Awake()
     {
         if (tryForContrastController == null)
@@ -1789,10 +1793,12 @@ public class CommodityItemComponent : MonoBehaviour
         if (ClassificationItemTypeManager != ClassificationTypeManager.None)
         {
             LoadItemImageInt = 3;
-            // StopCoroutine with a fresh enumerator does not match the running instance, so an
-            // earlier load can still finish and overwrite the texture.
-            StopCoroutine(LoadItemImage());
-            StartCoroutine(LoadItemImage());
+            // Stops the earlier load so it cannot finish later and overwrite the texture.
+            if (loadItemImageCoroutine != null)
+            {
+                StopCoroutine(loadItemImageCoroutine);
+            }
+            loadItemImageCoroutine = StartCoroutine(LoadItemImage());
 
             // Badges are reset first so a recycled tile does not keep the previous item's icons.
             if (CommodityEntity != null)
@@ -1902,12 +1908,16 @@ public class CommodityItemComponent : MonoBehaviour
                         }
                         MainTitle.text = CommodityEntity.first_title.Trim().Replace(" ", string.Empty);
                     }
-                    // Shrinks the font one step at a time until the preferred height fits under
-                    // the rect height. This has no lower bound, so a title that never fits keeps
-                    // the loop running while fontSize drops through zero.
+                    // Shrinks the font one step at a time from its original size until the
+                    // preferred height fits under the rect height, stopping at size 1.
+                    if (mainTitleFontSize == 0)
+                    {
+                        mainTitleFontSize = MainTitle.fontSize;
+                    }
+                    MainTitle.fontSize = mainTitleFontSize;
                     while (true)
                     {
-                        if (MainTitle.preferredHeight < MainTitle.GetComponent<RectTransform>().sizeDelta.y)
+                        if (MainTitle.preferredHeight < MainTitle.GetComponent<RectTransform>().sizeDelta.y || MainTitle.fontSize <= 1)
                         {
                             break;
                         }
@@ -1997,6 +2007,11 @@ public class CommodityItemComponent : MonoBehaviour
                 Texture2D texture = www.texture;
                 ItemImage.texture = null;
                 ItemImage.texture = (Texture)texture;
+                if (loadedItemTexture != null && loadedItemTexture != texture)
+                {
+                    Destroy(loadedItemTexture);
+                }
+                loadedItemTexture = texture;
                 if (!IsCache)
                 {
                     byte[] pngData = texture.EncodeToPNG();
@@ -2013,7 +2028,7 @@ public class CommodityItemComponent : MonoBehaviour
                 // decremented after the retry has already been started.
                 if (LoadItemImageInt > 0)
                 {
-                    StartCoroutine(LoadItemImage());
+                    loadItemImageCoroutine = StartCoroutine(LoadItemImage());
                 }
                 else
                 {
@@ -2104,9 +2119,8 @@ public class CommodityItemComponent : MonoBehaviour
         if (ClassificationItemTypeManager == ClassificationTypeManager.GlassesType0)
         {
             CommodityEntity_Myopiaglasses commodityEntity_Myopiaglasses = (CommodityEntity as CommodityEntity_Myopiaglasses);
-            // modelInfoManager is dereferenced without a null check here, unlike in the click
-            // path.
-            if (commodityEntity_Myopiaglasses != null && commodityEntity_Myopiaglasses.modelInfoManager.model_20d_url != null && commodityEntity_Myopiaglasses.modelInfoManager.model_20d_url.Count > 0)
+            // modelInfoManager is checked for null here, as in the click path.
+            if (commodityEntity_Myopiaglasses != null && commodityEntity_Myopiaglasses.modelInfoManager != null && commodityEntity_Myopiaglasses.modelInfoManager.model_20d_url != null && commodityEntity_Myopiaglasses.modelInfoManager.model_20d_url.Count > 0)
             {
                 if (Try2DImage != null && G2D != null)
                 {
@@ -2123,7 +2137,7 @@ public class CommodityItemComponent : MonoBehaviour
         else if (ClassificationItemTypeManager == ClassificationTypeManager.GlassesType1)
         {
             CommodityEntity_Sunglasses commodityEntity_Sunglasses = (CommodityEntity as CommodityEntity_Sunglasses);
-            if (commodityEntity_Sunglasses != null && commodityEntity_Sunglasses.modelInfoManager.model_20d_url != null && commodityEntity_Sunglasses.modelInfoManager.model_20d_url.Count > 0)
+            if (commodityEntity_Sunglasses != null && commodityEntity_Sunglasses.modelInfoManager != null && commodityEntity_Sunglasses.modelInfoManager.model_20d_url != null && commodityEntity_Sunglasses.modelInfoManager.model_20d_url.Count > 0)
             {
                 if (Try2DImage != null && G2D != null)
                 {
@@ -2139,7 +2153,7 @@ public class CommodityItemComponent : MonoBehaviour
         if (ClassificationItemTypeManager == ClassificationTypeManager.GlassesType2)
         {
             CommodityEntity_Functionalglasses commodityEntity_Functionalglasses = (CommodityEntity as CommodityEntity_Functionalglasses);
-            if (commodityEntity_Functionalglasses != null && commodityEntity_Functionalglasses.modelInfoManager.model_20d_url != null && commodityEntity_Functionalglasses.modelInfoManager.model_20d_url.Count > 0)
+            if (commodityEntity_Functionalglasses != null && commodityEntity_Functionalglasses.modelInfoManager != null && commodityEntity_Functionalglasses.modelInfoManager.model_20d_url != null && commodityEntity_Functionalglasses.modelInfoManager.model_20d_url.Count > 0)
             {
                 if (Try2DImage != null && G2D != null)
                 {
