@@ -345,7 +345,9 @@ public class DetectionController : MonoBehaviour {
 			}
 		}
 		MainManager.Instance.resourceManager.reqDownTime (2, null, delegate {
-			DetectionErrorText.text = string.Empty;
+			if (DetectionErrorText != null) {
+				DetectionErrorText.text = string.Empty;
+			}
 			if (DetectionStr == "DetectionPoint_2d") {
 				DetectionPoint_2d ();
 			} else if (DetectionStr == "DetectionPoint_quarivik") {
