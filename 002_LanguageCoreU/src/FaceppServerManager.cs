@@ -149,6 +149,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 // Retry budget: with requestTime = 5, the first attempt fails, then retries run
@@ -225,7 +226,7 @@ public class FaceppServerManager : MonoBehaviour
 
         // Opens the file for reading on the calling frame. A missing path throws here, from the
         // public method, and does not come back through the callback.
-        FileStream fileinfo = new FileStream(image_file, FileMode.Open);
+        FileStream fileinfo = new FileStream(image_file, FileMode.Open, FileAccess.Read);
         if (fileinfo == null)
         {
             Debug.Log("image_file文件不存在");
@@ -376,6 +377,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -494,6 +496,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -604,6 +607,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -796,6 +800,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -906,6 +911,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1016,6 +1022,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1206,6 +1213,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1324,6 +1332,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1443,6 +1452,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1646,6 +1656,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1789,6 +1800,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -1934,6 +1946,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2200,6 +2213,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2334,6 +2348,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2455,6 +2470,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2579,6 +2595,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2700,6 +2717,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -2905,6 +2923,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -3107,6 +3126,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -3169,10 +3189,10 @@ public class FaceppServerManager : MonoBehaviour
             return;
         }
 
-        // FaceSet_Create passes -1 as the callback index no matter what callbackIndex the caller
-        // gave, so its callback always receives -1, on the first attempt and on every retry.
+        // FaceSet_Create passes the caller's callbackIndex, so its callback receives that index,
+        // on the first attempt and on every retry.
         int time = requestTime;
-        StartCoroutine(reqFaceSet_Create(display_name, outer_id, tags, face_tokens, user_data, force_merge, resultCallback, -1, time));
+        StartCoroutine(reqFaceSet_Create(display_name, outer_id, tags, face_tokens, user_data, force_merge, resultCallback, callbackIndex, time));
     }
 
     /// <summary>
@@ -3247,6 +3267,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3272,9 +3293,9 @@ public class FaceppServerManager : MonoBehaviour
                 }
 
                 // The count is copied to a local before the retry starts. The retry runs with this
-                // copy and again forces the callback index to -1.
+                // copy and keeps the same callback index.
                 int time = requestTime;
-                StartCoroutine(reqFaceSet_Create(display_name, outer_id, tags, face_tokens, user_data, force_merge, resultCallback, -1, time));
+                StartCoroutine(reqFaceSet_Create(display_name, outer_id, tags, face_tokens, user_data, force_merge, resultCallback, callbackIndex, time));
                 #endregion
             }
         }
@@ -3365,6 +3386,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3474,6 +3496,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3587,6 +3610,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3696,6 +3720,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3847,6 +3872,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -3989,6 +4015,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
 
@@ -4098,6 +4125,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4202,6 +4230,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4319,6 +4348,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4430,6 +4460,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4547,6 +4578,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4683,6 +4715,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4792,6 +4825,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
@@ -4909,6 +4943,7 @@ public class FaceppServerManager : MonoBehaviour
             else
             {
                 Debug.Log(www.error);
+                www.Dispose();
 
                 #region 请求超时或请求错误则重试
                 if (requestTime <= 0)
