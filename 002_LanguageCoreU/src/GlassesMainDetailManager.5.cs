@@ -57,11 +57,12 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                     if (CS != BuyTypeManager.MustNot)
                     {
                         float _LeftEye_Degrees = 10000;
-                        // If parsing fails, TryParse writes 0, not the 10000 default, so a
-                        // non-numeric caption is checked as 0 against the range.
-                        float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out _LeftEye_Degrees);
+                        // If parsing fails, the value is set back to 10000, so a non-numeric
+                        // caption skips the check.
+                        if (!float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out _LeftEye_Degrees))
+                            _LeftEye_Degrees = 10000;
 
-                        // Only a caption that parses to exactly 10000 skips the check.
+                        // A caption that fails to parse or parses to exactly 10000 skips the check.
                         if (_LeftEye_Degrees != 10000)
                         {
                             // Both ends are inclusive: with limits -600 and 0, a value of -600
@@ -76,7 +77,8 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                     if (CS != BuyTypeManager.MustNot)
                     {
                         float _RightEye_Degrees = 10000;
-                        float.TryParse(RightEye_Degrees_dropdown.captionText.text, out _RightEye_Degrees);
+                        if (!float.TryParse(RightEye_Degrees_dropdown.captionText.text, out _RightEye_Degrees))
+                            _RightEye_Degrees = 10000;
 
                         if (_RightEye_Degrees != 10000)
                         {
@@ -98,7 +100,8 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                     if (CS != BuyTypeManager.MustNot)
                     {
                         float _LeftEye_Astigmatism = 10000;
-                        float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out _LeftEye_Astigmatism);
+                        if (!float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out _LeftEye_Astigmatism))
+                            _LeftEye_Astigmatism = 10000;
 
                         if (_LeftEye_Astigmatism != 10000)
                         {
@@ -112,7 +115,8 @@ public partial class GlassesMainDetailManager : MonoBehaviour
                     if (CS != BuyTypeManager.MustNot)
                     {
                         float _RightEye_Astigmatism = 10000;
-                        float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out _RightEye_Astigmatism);
+                        if (!float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out _RightEye_Astigmatism))
+                            _RightEye_Astigmatism = 10000;
 
                         if (_RightEye_Astigmatism != 10000)
                         {
