@@ -23,10 +23,10 @@ public class GuideContentLanguageRawImage : MonoBehaviour {
     public bool EnableFlexible;
 
     /// <summary>
-    /// Starts as "Chinese", so OnEnable refreshes only when the current language differs; in
-    /// Chinese the image set in the Inspector stays until the next language-change event.
+    /// Starts unset, so the first OnEnable always refreshes; later enables refresh only when the
+    /// current language differs.
     /// </summary>
-    private string language = "Chinese";
+    private string language = null;
 
     // Use this for initialization
     void Awake()
