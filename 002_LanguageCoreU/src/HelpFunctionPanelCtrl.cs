@@ -253,6 +253,7 @@ public class HelpFunctionPanelCtrl : MonoBehaviour
                     GuidePanelContent1Text3.fontSize = 20;
                 }
                 GuidePanelContent2.SetActive(false);
+                GuidePanelContent3.SetActive(false);
                 if (GuideContent1 != null)
                 {
                     GuideContent1.GetComponent<RectTransform>().localPosition = Vector3.zero;
@@ -514,7 +515,7 @@ public class HelpFunctionPanelCtrl : MonoBehaviour
                     File.WriteAllBytes(MainManager.Instance.resourceManager.CacheDataPath + MainManager.Instance.resourceManager.EncryptForMD5(Url.Split('?')[0]), pngData);
                 }
                 var GuideContent1RawImage = GuideContent1.GetComponentInChildren<RawImage>();
-                var languageRawImage = GuideContent1RawImage.GetComponent<GuideContentLanguageRawImage>();
+                var languageRawImage = GuideContent1RawImage != null ? GuideContent1RawImage.GetComponent<GuideContentLanguageRawImage>() : null;
                 if (languageRawImage != null)
                 {
                     // The GuideContentLanguageRawImage component is removed from this RawImage
@@ -536,6 +537,7 @@ public class HelpFunctionPanelCtrl : MonoBehaviour
                 // A retry starts while the counter is still zero or more, and the counter drops
                 // afterwards. Starting from 3, a failing URL is fetched 5 times in all (3, 2, 1, 0
                 // retry; -1 stops).
+                www.Dispose();
                 if (((loadGuideInt >= 0) && this != null) && this.gameObject != null)
                 {
                     StartCoroutine(ReqGuideDownload(Url));
@@ -575,7 +577,7 @@ public class HelpFunctionPanelCtrl : MonoBehaviour
                     File.WriteAllBytes(MainManager.Instance.resourceManager.CacheDataPath + MainManager.Instance.resourceManager.EncryptForMD5(Url.Split('?')[0]), pngData);
                 }
                 var GuideContent2RawImage = GuideContent2.GetComponentInChildren<RawImage>();
-                var languageRawImage = GuideContent2RawImage.GetComponent<GuideContentLanguageRawImage>();
+                var languageRawImage = GuideContent2RawImage != null ? GuideContent2RawImage.GetComponent<GuideContentLanguageRawImage>() : null;
                 if (languageRawImage != null)
                 {
                     DestroyImmediate(GuideContent2RawImage.GetComponent<GuideContentLanguageRawImage>());
@@ -591,6 +593,7 @@ public class HelpFunctionPanelCtrl : MonoBehaviour
             else
             {
                 // Starting from 3 this gives the same 5 attempts in all as the guide download.
+                www.Dispose();
                 if (((loadAfterSaleSupportInt >= 0) && this != null) && this.gameObject != null)
                 {
                     StartCoroutine(ReqAfterSaleSupportDownload(Url));
