@@ -120,7 +120,7 @@ namespace ImplementMonoUnity
             //激活渲染纹理读取图像数据   
             RenderTexture.active = rt;
             Texture2D Screenshot = new Texture2D((int)rectValue.width, (int)rectValue.height, TextureFormat.RGB24, false);
-            Screenshot.ReadPixels(rectValue, 0, 0);
+            Screenshot.ReadPixels(new Rect(0, 0, rectValue.width, rectValue.height), 0, 0);
             Screenshot.Apply();
             //摄像机取消渲染纹理   
             for (int i = 0; i < camArr.Length; i++)
