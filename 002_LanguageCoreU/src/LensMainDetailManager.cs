@@ -610,7 +610,7 @@ public class LensMainDetailManager : MonoBehaviour
                     + "，" + LanguageHelper.GetLanguage(102) + (temp_entity.as_lower_limit != 10000 ? temp_entity.as_lower_limit + string.Empty : " / ") + "~" + (temp_entity.as_upper_limit != 10000 ? temp_entity.as_upper_limit + string.Empty : " / ")
                     + "，" + LanguageHelper.GetLanguage(103) + (temp_entity.axial_lower_limit != 10000 ? temp_entity.axial_lower_limit + string.Empty : " / ") + "~" + (temp_entity.axial_upper_limit != 10000 ? temp_entity.axial_upper_limit + string.Empty : " / ");
                 }
-                else
+                else if (temp_entity != null)
                 {
                     // Text 105 is appended only for products where customization is not "0". Those
                     // are the products whose out-of-range degrees become a custom order in
@@ -2001,6 +2001,10 @@ public class LensMainDetailManager : MonoBehaviour
             return;
         }
         CommodityEntity_Lens temp_Entity = MainManager.Instance.CommodityEntity as CommodityEntity_Lens;
+        if (temp_Entity == null)
+        {
+            return;
+        }
         if (temp_Entity.commodityEntityDetail.colorArray != null && temp_Entity.commodityEntityDetail.colorArray.Count > 0 && select_color_index < temp_Entity.commodityEntityDetail.colorArray.Count)
         {
             if (temp_Entity.commodityEntityDetail.colorArray[select_color_index].stock == 0)
