@@ -191,7 +191,11 @@ public class MainManager : MonoBehaviour
         classification_commodityDetailType = ClassificationTypeManager.GlassesType1;
         // The existing PusherController is kept if there is one. One is added only when none is
         // found.
-        PusherController pusherController = gameObject.GetComponent<PusherController>() ?? gameObject.AddComponent<PusherController>();
+        PusherController pusherController = gameObject.GetComponent<PusherController>();
+        if (pusherController == null)
+        {
+            pusherController = gameObject.AddComponent<PusherController>();
+        }
         MeasureNativeObject = gameObject.GetComponent<MeasureNativeController>();
         ScreenKeyboardController = gameObject.GetComponent<OnScreenKeyboardController>();
         splitScreenManager = gameObject.GetComponent<SplitScreenManager>();
@@ -255,7 +259,10 @@ public class MainManager : MonoBehaviour
         // systems pccomm stays null.
         if (Instance.MainSystem == SystemTypeManager.TARSIER_A || Instance.MainSystem == SystemTypeManager.TARSIER_B)
         {
-            pccomm = gameObject.AddComponent<PCCOMM>();
+            if (pccomm == null)
+            {
+                pccomm = gameObject.AddComponent<PCCOMM>();
+            }
         }
         MainState = MainStateStep.InMain;
         MainLogout = false;
@@ -314,6 +321,7 @@ public class MainManager : MonoBehaviour
     {
         // Starting a run resets the countdown and clears the collected readings, so nothing from
         // an earlier run goes into the average.
+        CancelInvoke("RemoveMeasureNative");
         IsRunningForMeasureNative = true;
         MeasureNativeObject.MeasureCount = 100;
         MeasureNativeObject.PDArr.Clear();
