@@ -104,6 +104,14 @@ public class OrderTests
 			Assert.Equal("【暂无库存】Rayon Aviator Black", Notice(k));
 			Assert.Null(orders.OrderID);
 			Assert.False(orders.ScanPanel.activeSelf);
+
+			// a second try 2 s later shows the notice again, for its own 3 s
+			k.Do("wait 2");
+			k.Do("call OrderManager.GoOrder_MainDetail");
+			k.Do("call OrderManager.SubmitOrder");
+			RunReal(() => !orders.ReqLoadState.activeSelf, 10);
+			k.Do("wait 1.5");
+			Assert.True(k.UI.NoticeBox.activeSelf);
 		}
 	}
 

@@ -850,6 +850,10 @@ public partial class MainUIManager : MonoBehaviour
         {
             NoticeBox.gameObject.SetActive(true);
             NoticeBox.GetComponentInChildren<Text>().text = data;
+            if (IsInvoking("HideNoticeBox"))
+            {
+                CancelInvoke("HideNoticeBox");
+            }
             Invoke("HideNoticeBox", invokeTime);
         }
     }
