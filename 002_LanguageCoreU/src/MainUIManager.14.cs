@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 using WebSocketSharp;
 
 public partial class MainUIManager: MonoBehaviour {
+	private CommodityEntity_CollocationMonomer m_CMCAttributeHeadImageItem;
 	/// <summary>
 	/// 套片单商品属性
 	/// </summary>
@@ -123,9 +124,11 @@ public partial class MainUIManager: MonoBehaviour {
         {
 			m_CollocationMonomerCommodityAttribute.Head_image=m_CollocationMonomerCommodityAttribute.CMCAttribute_Head_image.texture;
         }
-		// The download finishes later. Its callback writes to the shared image whenever it
-		// arrives, even if another item is shown by then.
+		// The download finishes later. Its callback writes to the shared image only if this
+		// item is still the one shown.
+		m_CMCAttributeHeadImageItem = collocationMonomer;
 		MainManager.Instance.resourceManager.reqDownloadImage(collocationMonomer.thumb_img, delegate(Texture2D texture) {
+			if (m_CMCAttributeHeadImageItem != collocationMonomer) return;
 			m_CollocationMonomerCommodityAttribute.CMCAttribute_Head_image.texture = texture;
 		}, true, 8);
 
@@ -338,6 +341,7 @@ public partial class MainUIManager: MonoBehaviour {
 			if (collocationMonomer.colorArray != null && collocationMonomer.colorArray.Count >= 1)
             {
                 GameObject resultColorItem = null;
+                bool IsColorMatched = false;
 				for (int i = 0; i < collocationMonomer.colorArray.Count; i++)
 				{
                     // One clone is made per variant from the template. The template itself must
@@ -382,6 +386,7 @@ public partial class MainUIManager: MonoBehaviour {
                     {
                         if (collocationMonomer.collocationMonomer_OrderAttribute.color_id == collocationMonomer.colorArray[i].id)
                         {
+                            IsColorMatched = true;
                             if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_None || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Myopiaglasses || collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Functionalglasses)
                             {
                                 // A stock of -1 means no stock figure. It shows " - " and leaves
@@ -516,7 +521,7 @@ public partial class MainUIManager: MonoBehaviour {
 								m_CollocationMonomerCommodityAttribute.CMCAttribute_first_title.text = collocationMonomer.first_title.Trim ().Replace(" ", "　") + "　-　<color=red>" + collocationMonomer.colorArray [i].sku_code + "</color>";
 							}
                         }
-                        else if (i == collocationMonomer.colorArray.Count - 1)
+                        else if (i == collocationMonomer.colorArray.Count - 1 && !IsColorMatched)
                         {
                             // `resultColorItem` is null only if `Index` matched no clone. That
                             // cannot happen when the list has at least one variant.
