@@ -224,6 +224,9 @@ public class SessionTests
 				Assert.False(k.UI.COMSelectPanel.activeSelf);
 				Assert.Equal(12, k.Main.pccomm.electricMachineCom);
 				Assert.Equal("electricMachineCom:12", File.ReadAllText(comTxt));
+				// port 1 is not port 10, listed first
+				k.UI.OpenCOMSelectPanel(new[] { "/dev/ttyS10", "/dev/ttyS1" }, 1);
+				Assert.Equal("/dev/ttyS1", k.UI.COMDropdown.captionText.text);
 			}
 		}
 		finally { Environment.SetEnvironmentVariable("PCOMM_PORTS", before); }

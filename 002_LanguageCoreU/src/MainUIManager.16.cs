@@ -333,10 +333,10 @@ public partial class MainUIManager : MonoBehaviour
         if (collocationMonomer.rd_lower_limit != 10000f && collocationMonomer.rd_upper_limit != 10000f) {
             #region 数据检查
             if (buyTypeManager != BuyTypeManager.MustNot) {
-                // When a parse fails, float.TryParse writes 0 to degress, not 10000, so an empty
-                // or non-numeric field is range-checked as 0.
+                // When a parse fails, degress is reset to 10000, so an empty or non-numeric field
+                // is not range-checked.
                 float degress = 10000f;
-                float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.l_sph, out degress);
+                if (!float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.l_sph, out degress)) degress = 10000f;
                 if (degress != 10000f) {
                     // Example: with limits -6 to +4, l_sph "-8" is out of range. Mono, myopia and
                     // functional glasses become MustNot. Other types become MustNot if
@@ -365,7 +365,7 @@ public partial class MainUIManager : MonoBehaviour
             // Customized result from the left eye can still be turned into MustNot here.
             if (buyTypeManager != BuyTypeManager.MustNot) {
                 float degress = 10000f;
-                float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.r_sph, out degress);
+                if (!float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.r_sph, out degress)) degress = 10000f;
                 if (degress != 10000f) {
                     if (degress < collocationMonomer.rd_lower_limit || degress > collocationMonomer.rd_upper_limit) {
                         if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Sunglasses ||
@@ -425,7 +425,7 @@ public partial class MainUIManager : MonoBehaviour
                 #region 数据检查
                 if (buyTypeManager != BuyTypeManager.MustNot) {
                     float cyl = 10000f;
-                    float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.l_cyl, out cyl);
+                    if (!float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.l_cyl, out cyl)) cyl = 10000f;
                     if (cyl != 10000f) {
                         if (cyl < collocationMonomer.as_lower_limit || cyl > collocationMonomer.as_upper_limit) {
                             // Only lens items can be made to order for an out-of-range cylinder.
@@ -447,7 +447,7 @@ public partial class MainUIManager : MonoBehaviour
 
                 if (buyTypeManager != BuyTypeManager.MustNot) {
                     float cyl = 10000f;
-                    float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.r_cyl, out cyl);
+                    if (!float.TryParse(collocationMonomer.collocationMonomer_OrderAttribute.r_cyl, out cyl)) cyl = 10000f;
                     if (cyl != 10000f) {
                         if (cyl < collocationMonomer.as_lower_limit || cyl > collocationMonomer.as_upper_limit) {
                             if (collocationMonomer.collocationMonomerType == CommodityEntityTypeManager.Entity_Lens) {
@@ -530,10 +530,9 @@ public partial class MainUIManager : MonoBehaviour
                 Dropdown.OptionData item_ = new Dropdown.OptionData();
                 item_.text = strArr[i];
                 COMDropdown.options.Add(item_);
-                // This is a substring match on the port number, and the first match wins. For
-                // example, selectIndex 1 selects "COM1", but also "COM10" if that comes earlier in
-                // the list.
-                if (!isEqaul && strArr[i].Contains(selectIndex.ToString() + string.Empty)) {
+                // This matches the port number at the end of the name, and the first match wins.
+                // For example, selectIndex 1 selects "COM1" but not "COM10".
+                if (!isEqaul && System.Text.RegularExpressions.Regex.Match(strArr[i], @"\d+$").Value == selectIndex.ToString()) {
                     COMDropdown.value = i;
                     COMDropdown.captionText.text = strArr[i];
                     isEqaul = true;
