@@ -553,12 +553,12 @@ public partial class MainUIManager : MonoBehaviour {
 
                                     if (jsonData[index_c]["rd_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["rd_lower_limit"].ToString(), out rd_lower_limit);
+                                        if (!float.TryParse(jsonData[index_c]["rd_lower_limit"].ToString(), out rd_lower_limit)) rd_lower_limit = 10000f;
                                     }
                                     
                                     if (jsonData[index_c]["rd_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["rd_upper_limit"].ToString(), out rd_upper_limit);
+                                        if (!float.TryParse(jsonData[index_c]["rd_upper_limit"].ToString(), out rd_upper_limit)) rd_upper_limit = 10000f;
                                     }
 
                                     // If only one end of a pair is given, neither limit is written
