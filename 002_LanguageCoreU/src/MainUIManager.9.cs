@@ -22,10 +22,10 @@ public partial class MainUIManager : MonoBehaviour
         {
             case CommodityFilterTypeMananger.Filter_Sunglasses:
 
-                // Row height comes from the grid's cell height plus its top padding. Changing
+                // Row height comes from the grid's cell height plus its row spacing. Changing
                 // either in the layout changes how scroll distance maps to rows.
                 GridLayoutGroup gridLayoutGroup_1 = CommodityContent_1_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_1 = gridLayoutGroup_1.cellSize.y + gridLayoutGroup_1.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_1 = gridLayoutGroup_1.cellSize.y + gridLayoutGroup_1.spacing.y; //  Cell Size加上Inspacings
                 // The content's y offset is taken as an unsigned distance, so scrolling in either
                 // direction from the rest position counts the same.
                 float upper_rt_height_1 = Mathf.Abs(CommodityContent_1_parent_rectTransform.anchoredPosition3D.y);
@@ -36,7 +36,7 @@ public partial class MainUIManager : MonoBehaviour
                 int gap_count_1 = 0;
                 // A row that is at least 80% scrolled out counts as fully passed, so the counter
                 // moves ahead before the row has completely left view. For example, with a cell
-                // height of 300 and top padding of 20 the row height is 320. At a scroll of 800
+                // height of 300 and row spacing of 20 the row height is 320. At a scroll of 800
                 // that gives 2.5 rows, and since .5 < .8 two rows (8 items) are passed. At a
                 // scroll of 900 it gives 2.8125, so three rows (12 items) are passed.
                 if (remainder_Height_1 >= 0.8f)
@@ -115,7 +115,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Same steps as the sunglasses case, using the second grid and counter. Scrolling
                 // this grid only changes this counter.
                 GridLayoutGroup gridLayoutGroup_2 = CommodityContent_2_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_2 = gridLayoutGroup_2.cellSize.y + gridLayoutGroup_2.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_2 = gridLayoutGroup_2.cellSize.y + gridLayoutGroup_2.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_2 = Mathf.Abs(CommodityContent_2_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_2 = (upper_rt_height_2) / _cell_height_2 - (int)((upper_rt_height_2) / _cell_height_2);
                 int gap_count_2 = 0;
@@ -174,7 +174,7 @@ public partial class MainUIManager : MonoBehaviour
 
                 // Same steps as the sunglasses case, using the third grid and counter.
                 GridLayoutGroup gridLayoutGroup_3 = CommodityContent_3_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_3 = gridLayoutGroup_3.cellSize.y + gridLayoutGroup_3.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_3 = gridLayoutGroup_3.cellSize.y + gridLayoutGroup_3.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_3 = Mathf.Abs(CommodityContent_3_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_3 = (upper_rt_height_3) / _cell_height_3 - (int)((upper_rt_height_3) / _cell_height_3);
                 int gap_count_3 = 0;
@@ -234,7 +234,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Same steps as the sunglasses case, using the first grid and first counter, but
                 // with this category's total.
                 GridLayoutGroup gridLayoutGroup_4 = CommodityContent_1_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_4 = gridLayoutGroup_4.cellSize.y + gridLayoutGroup_4.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_4 = gridLayoutGroup_4.cellSize.y + gridLayoutGroup_4.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_4 = Mathf.Abs(CommodityContent_1_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_4 = (upper_rt_height_4) / _cell_height_4 - (int)((upper_rt_height_4) / _cell_height_4);
                 int gap_count_4 = 0;
@@ -293,7 +293,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Same steps as the sunglasses case, using the first grid and first counter, but
                 // with this category's total.
                 GridLayoutGroup gridLayoutGroup_5 = CommodityContent_1_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_5 = gridLayoutGroup_5.cellSize.y + gridLayoutGroup_5.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_5 = gridLayoutGroup_5.cellSize.y + gridLayoutGroup_5.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_5 = Mathf.Abs(CommodityContent_1_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_5 = (upper_rt_height_5) / _cell_height_5 - (int)((upper_rt_height_5) / _cell_height_5);
                 int gap_count_5 = 0;
@@ -352,7 +352,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Same steps as the sunglasses case, using the first grid and first counter, but
                 // with this category's total.
                 GridLayoutGroup gridLayoutGroup_6 = CommodityContent_1_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_6 = gridLayoutGroup_6.cellSize.y + gridLayoutGroup_6.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_6 = gridLayoutGroup_6.cellSize.y + gridLayoutGroup_6.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_6 = Mathf.Abs(CommodityContent_1_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_6 = (upper_rt_height_6) / _cell_height_6 - (int)((upper_rt_height_6) / _cell_height_6);
                 int gap_count_6 = 0;
@@ -413,7 +413,7 @@ public partial class MainUIManager : MonoBehaviour
                 // Same steps as the sunglasses case, using the first grid and first counter, but
                 // with this category's total.
                 GridLayoutGroup gridLayoutGroup_7 = CommodityContent_1_parent_rectTransform.GetComponent<GridLayoutGroup>();
-                float _cell_height_7 = gridLayoutGroup_7.cellSize.y + gridLayoutGroup_7.padding.top; //  Cell Size加上Inspacings
+                float _cell_height_7 = gridLayoutGroup_7.cellSize.y + gridLayoutGroup_7.spacing.y; //  Cell Size加上Inspacings
                 float upper_rt_height_7 = Mathf.Abs(CommodityContent_1_parent_rectTransform.anchoredPosition3D.y);
                 float remainder_Height_7 = (upper_rt_height_7) / _cell_height_7 - (int)((upper_rt_height_7) / _cell_height_7);
                 int gap_count_7 = 0;
