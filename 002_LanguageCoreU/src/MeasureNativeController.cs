@@ -20,9 +20,9 @@ public class MeasureNativeController : MonoBehaviour {
     void Update() {
         if (IsUseMeasureNative && (MainManager.Instance.DalravexTracker != null) &&
              MainManager.Instance.DalravexTracker.TrackerStatus == 1) {
-            // The scale reference is fixed at 100 here rather than taken from GetBankStrip, so the
-            // guard below always passes.
-            double bankStrip = 100;
+            // The scale reference is taken from GetBankStrip, and frames without a positive value
+            // are skipped.
+            double bankStrip = GetBankStrip(MainManager.Instance.DalravexTracker);
             if (bankStrip > 0) {
                 get_PD(MainManager.Instance.DalravexTracker, bankStrip);
             }
