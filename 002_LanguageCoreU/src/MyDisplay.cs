@@ -37,10 +37,11 @@ public class MyDisplay : MonoBehaviour
         {
             // The button only acts when more than one display exists, and it uses the width and
             // height parsed on earlier passes.
-            if (Display.displays.Length > 1) Display.displays[displayIndex].Activate(width, height, 60);
+            if (Display.displays.Length > 1 && displayIndex >= 0 && displayIndex < Display.displays.Length) Display.displays[displayIndex].Activate(width, height, 60);
         }
-        displayIndex = int.Parse(GUI.TextField(new Rect(100, 300, 100, 50), displayIndex + string.Empty));
-        width = int.Parse(GUI.TextField(new Rect(100, 400, 100, 50), width + string.Empty));
-        height = int.Parse(GUI.TextField(new Rect(100, 500, 100, 50), height + string.Empty));
+        int parsed;
+        if (int.TryParse(GUI.TextField(new Rect(100, 300, 100, 50), displayIndex + string.Empty), out parsed)) displayIndex = parsed;
+        if (int.TryParse(GUI.TextField(new Rect(100, 400, 100, 50), width + string.Empty), out parsed)) width = parsed;
+        if (int.TryParse(GUI.TextField(new Rect(100, 500, 100, 50), height + string.Empty), out parsed)) height = parsed;
     }
 }
