@@ -110,8 +110,9 @@ public class OnScreenKeyboardController : MonoBehaviour {
 			// Maps the keyboard's screen rectangle into panel coordinates each frame; for example,
 			// screenRect.x 270 on a 540-wide screen gives 1080*270/540 = 540, and y 480 on a
 			// 960-high screen gives -960.
+			if(ScreenKeyboardBG!=null)
 			ScreenKeyboardBG.anchoredPosition3D=new Vector3(1080*osk.screenRect.x/Screen.width, -1920*osk.screenRect.y/Screen.height, 0);
-			if(EventSystem.current.IsPointerOverGameObject()){
+			if(ScreenKeyboardBG!=null && EventSystem.current.IsPointerOverGameObject()){
 				pointerEvent.position=Input.mousePosition;
 				pointerRaycast.Clear();
 				EventSystem.current.RaycastAll (pointerEvent, pointerRaycast);
