@@ -6,12 +6,6 @@ public partial class OrderManager : MonoBehaviour {
 
     public void reqSubmitOrder()
     {
-        // The results of any previous submit are cleared before the re-entry check. A second call
-        // made while a submit is still running therefore also wipes the IDs the first call is
-        // waiting to fill.
-        OrderID = null;
-        TradeNo = null;
-        TARSIERAisle = null;
         // IsSubmit blocks a second submit while one is in progress. This method only sets it to
         // true; clearing it so the next order can go is left to the callback or panel-closing
         // code.
@@ -19,6 +13,12 @@ public partial class OrderManager : MonoBehaviour {
         {
             return;
         }
+        // The results of any previous submit are cleared after the re-entry check. A second call
+        // made while a submit is still running therefore leaves the IDs the first call is
+        // waiting to fill untouched.
+        OrderID = null;
+        TradeNo = null;
+        TARSIERAisle = null;
         IsSubmit = true;
         // The pusher connection is allowed by default. Each early exit below sets
         // IsStopPusherConnect back to true before closing the panel, so no listener waits for a
@@ -41,7 +41,7 @@ public partial class OrderManager : MonoBehaviour {
         OrderSubmitController[] orderM = Submit_OrderContent.GetComponentsInChildren<OrderSubmitController>();
 
         // This exit runs before any JSON is built. The order panel closes and nothing is sent.
-        if (orderM == null)
+        if (orderM == null || orderM.Length == 0)
         {
             IsStopPusherConnect = true;
 
