@@ -281,9 +281,11 @@ public partial class OrderManager : MonoBehaviour {
 				}
 			}
 			catch (Exception ex) {
-				// Any parse or UI failure is only logged. If it happens after CloseOrderPanel, the
+				// Any parse or UI failure is logged and the order can be placed again. If it happens after CloseOrderPanel, the
 				// scan panel may stay closed.
 				Debug.Log(ex.ToString());
+				IsSubmit = true;
+				if (ReqLoadState != null) ReqLoadState.gameObject.SetActive (false);
 			}
 		}
 	}
@@ -319,6 +321,7 @@ public partial class OrderManager : MonoBehaviour {
 				} else {
 					Debug.Log("获取二维码失败" + www.error);
 				}
+				www.Dispose ();
 			}
 		}
 	}
@@ -348,6 +351,7 @@ public partial class OrderManager : MonoBehaviour {
 				} else {
 					Debug.Log("获取二维码失败" + www.error);
 				}
+				www.Dispose ();
 			}
 		}
 	}
@@ -429,10 +433,34 @@ public partial class OrderManager : MonoBehaviour {
 							}
 						}
 					}
-				}catch {}
+				}catch (Exception ex) {
+					Debug.Log(ex.ToString());
+					if (!hasApplePay) {
+						if (Wechat_Error != null) {
+							if (LanguageCore.Instance.Language.language == "Chinese") {
+								Wechat_Error.text = "订单二维码获取失败";
+								Wechat_Error.fontSize = 27;
+							} else {
+								Wechat_Error.text = "Sorry,your request for the order QR code is failed";
+								Wechat_Error.fontSize = 15;
+							}
+						}
+					} else {
+						if (Wechat_Error_Template2 != null) {
+							if (LanguageCore.Instance.Language.language == "Chinese") {
+								Wechat_Error_Template2.text = "订单二维码获取失败";
+								Wechat_Error_Template2.fontSize = 27;
+							} else {
+								Wechat_Error_Template2.text = "Sorry,your request for the order QR code is failed";
+								Wechat_Error_Template2.fontSize = 15;
+							}
+						}
+					}
+				}
 				www.Dispose ();
 			} else {
 				Debug.Log(www.error);
+				www.Dispose();
 
 				reqTime--;
 				if(reqTime > 0) {
@@ -511,6 +539,7 @@ public partial class OrderManager : MonoBehaviour {
 				www.Dispose ();
 			} else {
 				Debug.Log(www.error);
+				www.Dispose();
 				
 				reqTime--;
 				if(reqTime > 0) {
@@ -544,6 +573,7 @@ public partial class OrderManager : MonoBehaviour {
 				www.Dispose ();
 			} else {
 				Debug.Log(www.error);
+				www.Dispose();
 
 				reqTime--;
 				if(reqTime > 0) {
