@@ -144,6 +144,9 @@ public class PCCOMM : MonoBehaviour {
         }
         catch (Exception x) {
             Debug.Log(x.Message);
+            MainManager.Instance.resourceManager.reqDownTime(2, null, () => {
+                MainManager.Instance.mainUIManager.OpenCOMSelectPanel(GetPortCOMName(), electricMachineCom);
+            }, 1f);
         }
     }
 
@@ -171,6 +174,8 @@ public class PCCOMM : MonoBehaviour {
     void OnDestroy() {
         if (read != null)
             read.Abort();
+        if (threadTimer != null)
+            threadTimer.Dispose();
         dalravex_sio_close(electricMachineCom);
     }
 
@@ -353,8 +358,8 @@ public class PCCOMM : MonoBehaviour {
             return new byte[] { _head, _address, _commandType, _tail, ck };
         }
         else if (_commandPara_0 == 0) {
-            ck = xof(_head, _address, _commandType, _tail, _commandPara_0);
-            return new byte[] { _head, _address, _commandType, _commandPara_0, _tail, ck };
+            ck = xof(_head, _address, _commandType, _tail, _commandPara_1);
+            return new byte[] { _head, _address, _commandType, _commandPara_1, _tail, ck };
         }
         else {
             // The checksum covers every byte in the frame. The tail is included even though it
@@ -424,7 +429,10 @@ public class PCCOMM : MonoBehaviour {
             comSendMessge(commandType, commandPara_0, commandPara_1);
             receiveMessage = ReceiveMessType.outGoodsPlaneStatusNormal;
             // Polls run status every second until a reply stops the timer. Any earlier timer is
-            // replaced here without being stopped.
+            // disposed before being replaced here.
+            if (threadTimer != null) {
+                threadTimer.Dispose();
+            }
             threadTimer = new System.Threading.Timer(checkRunStatus, null, 1000, 1000);
         }
     }
@@ -561,6 +569,7 @@ public class PCCOMM : MonoBehaviour {
     }
 
     public void sio_open_COM(Int32 intValue) {
+        dalravex_sio_close(electricMachineCom);
         electricMachineCom = intValue;
         //打开通道
         sio_open(electricMachineCom);
