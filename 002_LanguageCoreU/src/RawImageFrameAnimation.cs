@@ -114,6 +114,9 @@ public class RawImageFrameAnimation : MonoBehaviour {
     }
 
     public void PlayReverse(Action action = null) {
+        if (index_Image == 0) {
+            index_Image = FrameCount;
+        }
         animAction = action;
         IsPlaying = true;
         Foward = false;
