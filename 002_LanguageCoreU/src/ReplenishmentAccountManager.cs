@@ -38,7 +38,7 @@ public class ReplenishmentAccountManager : MonoBehaviour
         });
     }
 
-    private void FixedUpdate()
+    private void Update()
     {
         if (Input.GetKeyDown(KeyCode.Return))
         {
@@ -233,6 +233,7 @@ public class ReplenishmentAccountManager : MonoBehaviour
                 // The raw network error is appended on a second line under the localized message.
                 ResultCallback(LanguageCore.Instance.GetValueByKey("Login.Failure", "登录失败，请稍后再试！") + "\n" + www.error, 3);
                 Debug.Log(www.error);
+                www.Dispose();
             }
         }
     }
@@ -326,6 +327,7 @@ public class ReplenishmentAccountManager : MonoBehaviour
         }
         // The first tick comes after 1 second and then one tick every second, so 120 ticks (about
         // two minutes) reach zero and close the panel.
+        CancelInvoke("DownTimeInvoking");
         InvokeRepeating("DownTimeInvoking", 1f, 1f);
     }
 
