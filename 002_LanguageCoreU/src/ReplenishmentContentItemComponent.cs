@@ -43,6 +43,11 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
     /// </summary>
     int index_id = -1;
 
+    /// <summary>
+    /// 每次清空或加载时递增，用于忽略过期的图片下载
+    /// </summary>
+    int loadVersion = 0;
+
     // 在游戏物体被创建后第一帧的更新之前被调用
     void Start()
     {
@@ -77,7 +82,7 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
     /// <summary>
     /// 监听点击输入框，弹出屏幕键盘
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         //输入条码的时候才监听
         if (ProductCode_After.isFocused == true && Input.GetMouseButtonDown(0) && EventSystem.current.IsPointerOverGameObject())
@@ -333,9 +338,9 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
                 // field was being edited skips the query and shows the error marker instead.
                 if (ProductCode_After.isActiveAndEnabled == true)
                 {
-                    // The callback runs some frames later. By then index_id may point at a
-                    // different aisle if the row was reloaded in the meantime, because every
-                    // access below goes through index_id.
+                    // The callback runs some frames later, so it works on the aisle captured here
+                    // and only reloads the row if it is still bound to that aisle.
+                    int p_index_id = index_id;
                     StartCoroutine(MainManager.Instance.dataBaseInteractiveManager.ReqReplenishmentQueryProductForCode(ProductCode_After.text, (ReplenishmentAisleContent content) =>
                     {
                         //根据商品代码查询商品后进行的操作
@@ -344,20 +349,20 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
                         if (content != null)
                         {//找到
                             //判断是否已经有货
-                            if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentBefore == null)
+                            if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentBefore == null)
                             {//没有货源直接到最大补货数量
                                 // An empty slot, or a slot that is switching to a different
                                 // product, starts at full capacity. For example, maxCount 10 gives
                                 // a starting refill of 10.
-                                content.replenishmentNumber = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].maxCount;
+                                content.replenishmentNumber = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].maxCount;
                             }
                             else
                             {//有货源
                                 //判断是不是同样商品
-                                if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentBefore.productCode == content.productCode)
+                                if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentBefore.productCode == content.productCode)
                                 {
                                     //是同样商品
-                                    int temp_v = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].maxCount - MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentBefore.replenishmentNumber;
+                                    int temp_v = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].maxCount - MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentBefore.replenishmentNumber;
                                     // Stock already in the slot can be above maxCount. Clamping to
                                     // zero keeps the refill from going negative; with maxCount 10
                                     // and 12 in stock, the refill is 0 rather than -2.
@@ -368,30 +373,32 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
                                 else
                                 {
                                     //不是同样商品
-                                    content.replenishmentNumber = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].maxCount;
+                                    content.replenishmentNumber = MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].maxCount;
                                 }
                             }
 
                             // The existing After object is filled in place rather than replaced,
                             // so anything else holding that reference sees the new product.
-                            if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentAfter == null)
-                                MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentAfter = new ReplenishmentAisleContent();
+                            if (MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentAfter == null)
+                                MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentAfter = new ReplenishmentAisleContent();
                             // The copy carries the replenishmentNumber computed just above, so it
                             // has to come after that step.
-                            CopyReplenishmentAisleContent(content, MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentAfter);
+                            CopyReplenishmentAisleContent(content, MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[p_index_id].ReplenishmentAisleContentAfter);
 
                             MainManager.Instance.mainUIManager.ReplenishmentPanel.GetComponent<ReplenishmentManager>().ReplenishmentQueryForButtonState(true);
                             // Reloading rewrites ProductCode_After.text from the stored data. On a
                             // miss, that puts back the previous code, or leaves the field empty
                             // when nothing was pending.
-                            LoadReplenishmentData(index_id);
+                            if (index_id == p_index_id)
+                                LoadReplenishmentData(index_id);
                         }
                         else
                         {//没找到
                             ReplenishmentManager t_ReplenishmentManager = MainManager.Instance.mainUIManager.ReplenishmentPanel.GetComponent<ReplenishmentManager>();
 
                             t_ReplenishmentManager.ReplenishmentQueryForButtonState(true);
-                            LoadReplenishmentData(index_id);
+                            if (index_id == p_index_id)
+                                LoadReplenishmentData(index_id);
 
                             if (t_ReplenishmentManager.ReplenishmentError != null)
                             {
@@ -611,6 +618,7 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
     /// </summary>
     public void ClearReplenishmentData(bool IsResetIndexID = true)
     {
+        loadVersion++;
         if (IsResetIndexID == true)
         {
             index_id = -1;
@@ -664,6 +672,7 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
         index_id = index;
 
         ClearReplenishmentData(false);
+        int p_loadVersion = loadVersion;
         // When there is no data or the index is out of range, the row stays blank but index_id
         // keeps the index that was passed in.
         if (index_id == -1 || MainManager.Instance.replenishmentAisleListData == null || MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData == null)
@@ -685,9 +694,11 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
             CommodityThumbnail_Before.gameObject.SetActive(true);
             CommodityThumbnail_Before.texture = null;
 
-            // Images load asynchronously. A download that finishes after a reload can put the
-            // texture of an earlier aisle into this row. A failed download hides the picture.
+            // Images load asynchronously. A download that finishes after a reload is ignored.
+            // A failed download hides the picture.
             MainManager.Instance.resourceManager.reqDownloadImage(MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentBefore.commodityThumbnail, (Texture2D texture) => {
+                if (p_loadVersion != loadVersion)
+                    return;
                 if (texture != null)
                 {
                     CommodityThumbnail_Before.texture = texture;
@@ -712,6 +723,8 @@ public class ReplenishmentContentItemComponent : MonoBehaviour
             CommodityThumbnail_After.texture = null;
 
             MainManager.Instance.resourceManager.reqDownloadImage(MainManager.Instance.replenishmentAisleListData.replenishmentAisleItemData[index_id].ReplenishmentAisleContentAfter.commodityThumbnail, (Texture2D texture) => {
+                if (p_loadVersion != loadVersion)
+                    return;
                 if (texture != null)
                 {
                     CommodityThumbnail_After.texture = texture;
