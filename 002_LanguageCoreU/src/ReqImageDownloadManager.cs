@@ -82,6 +82,7 @@ public class ReqImageDownloadManager : MonoBehaviour {
 				}
 				loadInt--;
 				Debug.Log (www.error + "+*+" + ImageUrl);
+				www.Dispose();
 			}
 		}
 	}
