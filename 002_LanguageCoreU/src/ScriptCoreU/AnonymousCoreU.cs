@@ -1,7 +1,7 @@
 /*
  * Finds or creates a named game object and makes sure it carries a component of the requested
  * type. It also deep-copies objects or lists through an in-memory binary serialization round trip.
- * Copy failures are logged and fall back to returning the input instead of throwing.
+ * Copy failures are logged; the object copy then rethrows and the list copy returns null.
  */
 using ScriptCoreU;
 using UnityEngine;
@@ -57,9 +57,8 @@ namespace ScriptCoreU
                 }
             } catch(Exception errr) {
                 Debug.Log(errr.ToString());
-                // On failure the same reference is returned, so the caller cannot tell the
-                // original from a copy.
-                return target;
+                // On failure the exception is rethrown, so the original is never passed off as a copy.
+                throw;
             }
         }
 
@@ -80,7 +79,7 @@ namespace ScriptCoreU
                 }
             } catch(Exception errr) {
                 Debug.Log(errr.ToString());
-                return list as List<T>;
+                return null;
             }
         }
 
