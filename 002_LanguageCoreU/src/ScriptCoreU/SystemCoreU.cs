@@ -80,6 +80,7 @@ namespace ScriptCoreU
                             // different path keeps that old path.
                             r1key.SetValue(registryName, path);
                         }
+                        r1key.Close();
                     } catch(Exception error) {
                         Debug.Log(path + "，错误信息：" + error);
 
@@ -95,6 +96,7 @@ namespace ScriptCoreU
                             } else {
                                 Debug.Log("开机自启动为打开");
                             }
+                            r1key.Close();
                         }
                     }
                 } else {
@@ -108,6 +110,7 @@ namespace ScriptCoreU
                             // throw.
                             r1key.DeleteValue(registryName, false);
                         }
+                        r1key.Close();
                     } catch(Exception error) {
                         Debug.Log("错误信息：" + error);
 
@@ -120,6 +123,7 @@ namespace ScriptCoreU
                             } else {
                                 Debug.Log("开机自启动为打开");
                             }
+                            r1key.Close();
                         }
                     }
 
@@ -158,9 +162,9 @@ namespace ScriptCoreU
         /// </summary>
         public static void ApplicationRestart()
         {
-            // The path is the location of the assembly holding this code, and it is launched
+            // The path is the running player executable, and it is launched
             // before Application.Quit ends the current process.
-            string file = Assembly.GetExecutingAssembly().Location;
+            string file = Process.GetCurrentProcess().MainModule.FileName;
             Process.Start(file);
             // Close the current process
             Application.Quit();
@@ -261,6 +265,7 @@ namespace ScriptCoreU
             // Lists the files and subdirectories of this level only; the recursion below goes
             // deeper, and an unreadable directory throws out of the whole search.
             FileSystemInfo[] fileinfo = dir.GetFileSystemInfos();  //返回目录中所有文件和子目录
+            bool found = false;
 
             foreach(FileSystemInfo i in fileinfo) {
                 if(i is FileInfo)            //判断是否为文件
@@ -269,14 +274,14 @@ namespace ScriptCoreU
 
                     // Matching is a case-sensitive substring test on the name, so "log" matches
                     // "backlog.txt" but not "LOG.txt".
-                    if(file.Name.Contains(targetName)) {
+                    if(!found && file.Name.Contains(targetName)) {
 
                         callback.Invoke(file.FullName.ToString()); //找到文件返回路径完整的文件名
 
-                        // The break ends the scan of this directory only; subdirectories listed
-                        // before the match have already been searched, so the callback can fire
-                        // once for each directory that holds a match.
-                        break;
+                        // Later files in this directory are skipped while its subdirectories are
+                        // still searched, so the callback can fire once for each directory that
+                        // holds a match.
+                        found = true;
 
                     }
 
