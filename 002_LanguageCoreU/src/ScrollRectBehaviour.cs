@@ -24,7 +24,7 @@ public class ScrollRectBehaviour : MonoBehaviour {
 		}
 		// scrollRectCommodityEntity must be filled before this object is enabled, because its
 		// Count is read only here.
-		InitializeGridLayoutGroup(scrollRectCommodityEntity.Count+100);
+		InitializeGridLayoutGroup(scrollRectCommodityEntity.Count);
 		infinityGridLayoutGroup.updateChildrenCallback = UpdateChildrenCallback;
 		infinityGridLayoutGroup.scrollRectBottomCallback = scrollRectBottomCallback;
 	}
@@ -41,7 +41,7 @@ public class ScrollRectBehaviour : MonoBehaviour {
 	{
 		 Debug.Log("UpdateChildrenCallback: index=" + index + " name:" +transformChildren.name );
          CommodityItemComponent commodityItemComponent = transformChildren.GetComponent<CommodityItemComponent>();
-        if(commodityItemComponent != null)
+        if(commodityItemComponent != null && index >= 0 && index < scrollRectCommodityEntity.Count)
         {
 
             commodityItemComponent.ClassificationItemTypeManager = ClassificationTypeManager.None;
