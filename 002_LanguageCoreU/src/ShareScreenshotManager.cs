@@ -120,12 +120,14 @@ public class ShareScreenshotManager : MonoBehaviour {
         DoScreenshotEvent = true;
         ShareClickButton.interactable = false;
 
-        // For these categories, and for None, the method returns after setting DoScreenshotEvent
-        // and disabling the button, so both stay that way until something else resets them.
+        // For these categories, and for None, the method clears DoScreenshotEvent and enables the
+        // button again before returning, so nothing is captured.
         if (MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.TransparentContactLenses ||
             MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.Lens ||
             MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.NursingSupplies ||
             MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.None) {
+            DoScreenshotEvent = false;
+            ShareClickButton.interactable = true;
             return;
         }
 
@@ -166,6 +168,9 @@ public class ShareScreenshotManager : MonoBehaviour {
         Screenshot_MainCamera.nearClipPlane = MainManager.Instance.splitScreenManager.MainCamera01.nearClipPlane;
         Screenshot_MainCamera.farClipPlane = MainManager.Instance.splitScreenManager.MainCamera01.farClipPlane;
 
+        if (CaptureScreenshot_Texture2D != null) {
+            Destroy (CaptureScreenshot_Texture2D);
+        }
         CaptureScreenshot_Texture2D = null;
 
         if (LanguageCoreU.LanguageCore.Instance.Language.language == "Chinese") {
@@ -265,8 +270,8 @@ public class ShareScreenshotManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Portrait only: when the screen is wider than tall nothing is captured and the guard stays
-    /// set. The region skips a square of Screen.width at the top; on a 1080 by 1920 screen it
+    /// Portrait only: when the screen is wider than tall nothing is captured and the guard is
+    /// released. The region skips a square of Screen.width at the top; on a 1080 by 1920 screen it
     /// starts at y = 1080 and is 1080 by 840.
     /// </summary>
     private void CaptureScreenshot_2D () {
@@ -332,6 +337,9 @@ public class ShareScreenshotManager : MonoBehaviour {
                     }
                 )
             );
+        } else {
+            DoScreenshotEvent = false;
+            ShareClickButton.interactable = true;
         }
     }
 
