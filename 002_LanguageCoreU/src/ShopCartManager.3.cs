@@ -58,18 +58,17 @@ public partial class ShopCartManager : MonoBehaviour
                         {
                             isSelect = true;
                         }
+                    }
 
-                        // The "nothing selected" check runs only when the last child is itself a
-                        // valid "orderEntity". If the last child is filtered out, "select all"
-                        // stays on even when nothing is checked.
-                        if (i == monomerController.Length - 1)
+                    // The "nothing selected" check runs at the last child, whether or not that
+                    // child is a valid "orderEntity".
+                    if (i == monomerController.Length - 1)
+                    {
+                        if (!isSelect)
                         {
-                            if (!isSelect)
+                            if (AllSelectToggle != null && AllSelectToggle.isOn)
                             {
-                                if (AllSelectToggle != null && AllSelectToggle.isOn)
-                                {
-                                    AllSelectToggle.isOn = false;
-                                }
+                                AllSelectToggle.isOn = false;
                             }
                         }
                     }
@@ -380,13 +379,13 @@ public partial class ShopCartManager : MonoBehaviour
                                 cloneEntity_Panel2_OptometryContent3.text = sBuilderL.ToString();
                                 cloneEntity_Panel2_OptometryContent3.transform.FindChild("Count").GetComponent<Text>().text = "x" + commodityOrderLens.l_eye_count;
                             }
-                            else if (commodityOrderLens.r_eye_count == 0)
+                            else if (commodityOrderLens.r_eye_count == 0 && commodityOrderLens.l_eye_count != 0)
                             {
                                 cloneEntity_Panel2_OptometryContent2.text = sBuilderL.ToString();
                                 cloneEntity_Panel2_OptometryContent2.transform.FindChild("Count").GetComponent<Text>().text = "x"+ commodityOrderLens.l_eye_count;
                                 cloneEntity_Panel2_OptometryContent3.gameObject.SetActive(false);
                             }
-                            else if (commodityOrderLens.l_eye_count== 0)
+                            else if (commodityOrderLens.l_eye_count== 0 && commodityOrderLens.r_eye_count != 0)
                             {
                                 cloneEntity_Panel2_OptometryContent2.text = sBuilderR.ToString();
                                 cloneEntity_Panel2_OptometryContent2.transform.FindChild("Count").GetComponent<Text>().text = "x"+ commodityOrderLens.r_eye_count;
@@ -394,8 +393,7 @@ public partial class ShopCartManager : MonoBehaviour
                             }
                             else
                             {
-                                // This is reached only when both counts are 0, because the first
-                                // zero check catches that case.
+                                // This is reached only when both counts are 0.
                                 cloneEntity_Panel2_OptometryContent1.gameObject.SetActive(false);
                                 cloneEntity_Panel2_OptometryContent2.gameObject.SetActive(false);
                                 cloneEntity_Panel2_OptometryContent3.gameObject.SetActive(false);
