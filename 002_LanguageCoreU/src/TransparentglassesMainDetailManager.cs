@@ -1145,6 +1145,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                         productTxtList.SetActive(true);
 
                         int index = 1;
+                        float leftCellHeight = 0;
                         // Every clone is positioned from the template's own y, so the template
                         // must keep its designed anchor position.
                         float txtOriginalPos_y = productTxt.gameObject.GetComponent<RectTransform>().anchoredPosition3D.y;
@@ -1170,6 +1171,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                                 if (index == 1)
                                 {
                                     rc.anchoredPosition3D = new Vector3(20, txtOriginalPos_y, 0);
+                                    leftCellHeight = text.preferredHeight;
                                     index = 2;
                                 }
                                 else if (index == 2)
@@ -1193,7 +1195,7 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                                 // below that cell's row, or the two would overlap.
                                 if (index == 2)
                                 {
-                                    txtOriginalPos_y -= text.preferredHeight + 3;
+                                    txtOriginalPos_y -= leftCellHeight + 3;
                                 }
                                 rc.anchoredPosition3D = new Vector3(20, txtOriginalPos_y, 0);
                                 if (i != commodityEntityTXTArray.Count - 1)
