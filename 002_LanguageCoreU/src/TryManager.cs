@@ -218,7 +218,7 @@ public class TryManager : MonoBehaviour
     {
         // The array is set to null outside exhibition mode, so this check stops a stray tick from
         // touching destroyed planes.
-        if (ExhibitionTextureArray!=null)
+        if (ExhibitionTextureArray!=null && ExhibitionTextureArray.Length > 0)
         {
             #region ExhibitionPlane1
             // Each plane advances its own index and wraps at the texture count, so the four
