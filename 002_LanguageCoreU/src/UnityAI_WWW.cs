@@ -60,7 +60,7 @@ public static class UnityAI_WWW
    public  static bool GetState(this WWW _this, MonoBehaviour monoBehaviour, WWW_timeout www)
     {
         //这里是为了回调函数不会在你判断超时后,不是超时do了,然后回调还执行回掉,所以这里清除掉
-        if (www.timeout == false)
+        if (www.timeout == false && _this.isDone)
         {
             www.callback = null;
         }
