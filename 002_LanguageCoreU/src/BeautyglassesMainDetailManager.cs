@@ -1812,9 +1812,9 @@ public class BeautyglassesMainDetailManager : MonoBehaviour
                 if (Optometry != BuyTypeManager.MustNot)
                 {
                     float value = 10000;
-                    // float.TryParse leaves 0 in value when the caption does not parse, not 10000.
-                    // An unreadable caption is therefore compared with the limits as 0.
-                    float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out value);
+                    // A caption that does not parse is set back to 10000 and skips the check.
+                    if (!float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out value))
+                        value = 10000;
                     if (value != 10000)
                     {
                         // The limits are inclusive. Example: limits -8 and -1 accept -1 and -8 and
@@ -1837,7 +1837,8 @@ public class BeautyglassesMainDetailManager : MonoBehaviour
                 if (Optometry != BuyTypeManager.MustNot)
                 {
                     float value = 10000;
-                    float.TryParse(RightEye_Degrees_dropdown.captionText.text, out value);
+                    if (!float.TryParse(RightEye_Degrees_dropdown.captionText.text, out value))
+                        value = 10000;
                     if (value != 10000)
                     {
                         if (value < CommodityEntity.rd_lower_limit || value > CommodityEntity.rd_upper_limit)
@@ -1868,7 +1869,8 @@ public class BeautyglassesMainDetailManager : MonoBehaviour
                 if (Optometry != BuyTypeManager.MustNot)
                 {
                     float value = 10000;
-                    float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out value);
+                    if (!float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out value))
+                        value = 10000;
                     if (value != 10000 && value != 0)
                     {
                         if (CommodityEntity.customization == "1")
@@ -1885,7 +1887,8 @@ public class BeautyglassesMainDetailManager : MonoBehaviour
                 if (Optometry != BuyTypeManager.MustNot)
                 {
                     float value = 10000;
-                    float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out value);
+                    if (!float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out value))
+                        value = 10000;
                     if (value != 10000 && value != 0)
                     {
                         if (CommodityEntity.customization == "1")

@@ -2039,7 +2039,8 @@ public class LensMainDetailManager : MonoBehaviour
                     float temp_Degree_float = 10000;
                     // The caption text is parsed, so dropdown options must be plain numbers for
                     // the comparison to work.
-                    float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out temp_Degree_float);
+                    if (!float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out temp_Degree_float))
+                        temp_Degree_float = 10000;
                     if (temp_Degree_float != 10000)
                     {
                         if (temp_Degree_float < temp_Entity.rd_lower_limit || temp_Degree_float > temp_Entity.rd_upper_limit)
@@ -2058,7 +2059,8 @@ public class LensMainDetailManager : MonoBehaviour
                 if (BuyTypeValue != BuyTypeManager.MustNot)
                 {
                     float temp_Degree_float = 10000;
-                    float.TryParse(RightEye_Degrees_dropdown.captionText.text, out temp_Degree_float);
+                    if (!float.TryParse(RightEye_Degrees_dropdown.captionText.text, out temp_Degree_float))
+                        temp_Degree_float = 10000;
                     if (temp_Degree_float != 10000)
                     {
                         if (temp_Degree_float < temp_Entity.rd_lower_limit || temp_Degree_float > temp_Entity.rd_upper_limit)
@@ -2080,7 +2082,8 @@ public class LensMainDetailManager : MonoBehaviour
                 if (BuyTypeValue != BuyTypeManager.MustNot)
                 {
                     float temp_Degree_float = 10000;
-                    float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out temp_Degree_float);
+                    if (!float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out temp_Degree_float))
+                        temp_Degree_float = 10000;
                     if (temp_Degree_float != 10000)
                     {
                         if (temp_Degree_float < temp_Entity.as_lower_limit || temp_Degree_float > temp_Entity.as_upper_limit)
@@ -2099,7 +2102,8 @@ public class LensMainDetailManager : MonoBehaviour
                 if (BuyTypeValue != BuyTypeManager.MustNot)
                 {
                     float temp_Degree_float = 10000;
-                    float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out temp_Degree_float);
+                    if (!float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out temp_Degree_float))
+                        temp_Degree_float = 10000;
                     if (temp_Degree_float != 10000)
                     {
                         if (temp_Degree_float < temp_Entity.as_lower_limit || temp_Degree_float > temp_Entity.as_upper_limit)

@@ -1797,8 +1797,9 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                     {
                         float _Degrees;
                         // The caption is read, not the option index. Text that fails to parse
-                        // becomes 0 and is then range-checked as 0.
-                        float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out _Degrees);
+                        // becomes 10000 and skips the check.
+                        if (!float.TryParse(LeftEye_Degrees_dropdown.captionText.text, out _Degrees))
+                            _Degrees = 10000;
                         if (_Degrees != 10000)
                         {
                             // Out of range gives MustNot for customization "0" and Customized for
@@ -1822,7 +1823,8 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                     if (jugdeBuyType != BuyTypeManager.MustNot)
                     {
                         float _Degrees;
-                        float.TryParse(RightEye_Degrees_dropdown.captionText.text, out _Degrees);
+                        if (!float.TryParse(RightEye_Degrees_dropdown.captionText.text, out _Degrees))
+                            _Degrees = 10000;
                         if (_Degrees != 10000)
                         {
                             if (_Degrees < CommodityEntity.rd_lower_limit || _Degrees > CommodityEntity.rd_upper_limit)
@@ -1846,7 +1848,8 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                     if (jugdeBuyType != BuyTypeManager.MustNot)
                     {
                         float _Astigmatism;
-                        float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out _Astigmatism);
+                        if (!float.TryParse(LeftEye_Astigmatism_dropdown.captionText.text, out _Astigmatism))
+                            _Astigmatism = 10000;
                         // Any nonzero cylinder needs a made-to-order item: Customized when
                         // customization is "1", otherwise MustNot. Zero or an unparsable caption
                         // counts as none.
@@ -1866,7 +1869,8 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
                     if (jugdeBuyType != BuyTypeManager.MustNot)
                     {
                         float _Astigmatism;
-                        float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out _Astigmatism);
+                        if (!float.TryParse(RightEye_Astigmatism_dropdown.captionText.text, out _Astigmatism))
+                            _Astigmatism = 10000;
                         if (_Astigmatism != 10000 && _Astigmatism != 0)
                         {
                             if (CommodityEntity.customization == "1")
