@@ -265,6 +265,8 @@ public partial class GlassesMainDetailManager : MonoBehaviour
 
         float oldprice = 0;
         float.TryParse(MainManager.Instance.CommodityEntity.sale_price, out oldprice);
+        if (MainManager.Instance.CommodityEntity.promotion_sale_price == "-1")
+            cprice = oldprice;
 
         int selectNumber = 0;
         int.TryParse(Buy_selectNumber.text.Trim(), out selectNumber);

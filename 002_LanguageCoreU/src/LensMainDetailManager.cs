@@ -1610,9 +1610,10 @@ public class LensMainDetailManager : MonoBehaviour
         float OriginalPriceValue = 0;
         float myPromotion_sale_price = 0;
         float myPerfecterSave = 0;
-        // A promotion price of "-1" parses to -1 and is used as-is here.
         float.TryParse(MainManager.Instance.CommodityEntity.promotion_sale_price, out myPromotion_sale_price);
         float.TryParse(MainManager.Instance.CommodityEntity.sale_price, out myPerfecterSave);
+        if (MainManager.Instance.CommodityEntity.promotion_sale_price == "-1")
+            myPromotion_sale_price = myPerfecterSave;
         int LeftEye_selectNumber_int = 0;
         int.TryParse(LeftEye_selectNumber.text.Trim(), out LeftEye_selectNumber_int);
         int RightEye_selectNumber_int = 0;

@@ -1009,6 +1009,8 @@ public class NursingMainDetailManager : MonoBehaviour {
         // price is parsed but not used in the displayed totals.
         float.TryParse(MainManager.Instance.CommodityEntity.promotion_sale_price, out commodityEntityMainPrice);
         float.TryParse(MainManager.Instance.CommodityEntity.sale_price, out commodityEntityMainOriginalPrice);
+        if (MainManager.Instance.CommodityEntity.promotion_sale_price == "-1")
+            commodityEntityMainPrice = commodityEntityMainOriginalPrice;
         int selectNumberValue = 0;
         int.TryParse(Buy_selectNumber.text.Trim(), out selectNumberValue);
 

@@ -1372,6 +1372,8 @@ public class TransparentglassesMainDetailManager : MonoBehaviour
         float subject_promotion_sale_price, subject_sale_price;
         float.TryParse(MainManager.Instance.CommodityEntity.promotion_sale_price, out subject_promotion_sale_price);
         float.TryParse(MainManager.Instance.CommodityEntity.sale_price, out subject_sale_price);
+        if (MainManager.Instance.CommodityEntity.promotion_sale_price == "-1")
+            subject_promotion_sale_price = subject_sale_price;
 
         int select_LeftEye_Count = 0;
         int.TryParse(LeftEye_selectNumber.text.Trim(), out select_LeftEye_Count);
