@@ -362,11 +362,11 @@ public partial class MainUIManager : MonoBehaviour
                                                 float rdTempMax = 10000f;
                                                 if (productPivotProdcut[i]["rd_lower_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["rd_lower_limit"].ToString(), out rdTempMin);
+                                                    if (!float.TryParse(productPivotProdcut[i]["rd_lower_limit"].ToString(), out rdTempMin)) rdTempMin = 10000f;
                                                 }
                                                 if (productPivotProdcut[i]["rd_upper_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["rd_upper_limit"].ToString(), out rdTempMax);
+                                                    if (!float.TryParse(productPivotProdcut[i]["rd_upper_limit"].ToString(), out rdTempMax)) rdTempMax = 10000f;
                                                 }
                                                 if (rdTempMin != 10000f && rdTempMax != 10000f)
                                                 {
@@ -385,11 +385,11 @@ public partial class MainUIManager : MonoBehaviour
                                                 float asTempMax = 10000f;
                                                 if (productPivotProdcut[i]["as_lower_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["as_lower_limit"].ToString(), out asTempMin);
+                                                    if (!float.TryParse(productPivotProdcut[i]["as_lower_limit"].ToString(), out asTempMin)) asTempMin = 10000f;
                                                 }
                                                 if (productPivotProdcut[i]["as_upper_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["as_upper_limit"].ToString(), out asTempMax);
+                                                    if (!float.TryParse(productPivotProdcut[i]["as_upper_limit"].ToString(), out asTempMax)) asTempMax = 10000f;
                                                 }
                                                 if (asTempMin != 10000f && asTempMax != 10000f)
                                                 {
@@ -408,11 +408,11 @@ public partial class MainUIManager : MonoBehaviour
                                                 float axialTempMax = 10000f;
                                                 if (productPivotProdcut[i]["axial_lower_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["axial_lower_limit"].ToString(), out axialTempMin);
+                                                    if (!float.TryParse(productPivotProdcut[i]["axial_lower_limit"].ToString(), out axialTempMin)) axialTempMin = 10000f;
                                                 }
                                                 if (productPivotProdcut[i]["axial_upper_limit"] != null)
                                                 {
-                                                    float.TryParse(productPivotProdcut[i]["axial_upper_limit"].ToString(), out axialTempMax);
+                                                    if (!float.TryParse(productPivotProdcut[i]["axial_upper_limit"].ToString(), out axialTempMax)) axialTempMax = 10000f;
                                                 }
                                                 if (axialTempMin != 10000f && axialTempMax != 10000f)
                                                 {
@@ -440,11 +440,11 @@ public partial class MainUIManager : MonoBehaviour
                                             float rdTempMax = 10000f;
                                             if (productPivotProdcut[i]["lower_limit"] != null)
                                             {
-                                                float.TryParse(productPivotProdcut[i]["lower_limit"].ToString(), out rdTempMin);
+                                                if (!float.TryParse(productPivotProdcut[i]["lower_limit"].ToString(), out rdTempMin)) rdTempMin = 10000f;
                                             }
                                             if (productPivotProdcut[i]["upper_limit"] != null)
                                             {
-                                                float.TryParse(productPivotProdcut[i]["upper_limit"].ToString(), out rdTempMax);
+                                                if (!float.TryParse(productPivotProdcut[i]["upper_limit"].ToString(), out rdTempMax)) rdTempMax = 10000f;
                                             }
                                             if (rdTempMin != 10000f && rdTempMax != 10000f)
                                             {

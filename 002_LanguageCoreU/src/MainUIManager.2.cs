@@ -260,11 +260,11 @@ public partial class MainUIManager : MonoBehaviour
 
                     if (resultStr[i]["rd_lower_limit"] != null)
                     {
-                        float.TryParse(resultStr[i]["rd_lower_limit"].ToString(), out rd_lower_limit_temp);
+                        if (!float.TryParse(resultStr[i]["rd_lower_limit"].ToString(), out rd_lower_limit_temp)) rd_lower_limit_temp = 10000;
                     }
                     if (resultStr[i]["rd_upper_limit"] != null)
                     {
-                        float.TryParse(resultStr[i]["rd_upper_limit"].ToString(), out rd_upper_limit_temp);
+                        if (!float.TryParse(resultStr[i]["rd_upper_limit"].ToString(), out rd_upper_limit_temp)) rd_upper_limit_temp = 10000;
                     }
                     // A range is stored only when both ends were supplied, and the ends are
                     // swapped if needed so lower is not above upper. For example, a lower of 2.0
@@ -716,11 +716,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["rd_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["rd_lower_limit"].ToString(), out rd_lower_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["rd_lower_limit"].ToString(), out rd_lower_limit_temp)) rd_lower_limit_temp = 10000;
                                     }
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["rd_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["rd_upper_limit"].ToString(), out rd_upper_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["rd_upper_limit"].ToString(), out rd_upper_limit_temp)) rd_upper_limit_temp = 10000;
                                     }
                                     if (rd_lower_limit_temp != 10000 && rd_upper_limit_temp != 10000)
                                     {
@@ -741,11 +741,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["as_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["as_lower_limit"].ToString(), out as_lower_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["as_lower_limit"].ToString(), out as_lower_limit_temp)) as_lower_limit_temp = 10000;
                                     }
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["as_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["as_upper_limit"].ToString(), out as_upper_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["as_upper_limit"].ToString(), out as_upper_limit_temp)) as_upper_limit_temp = 10000;
                                     }
                                     if (as_lower_limit_temp != 10000 && as_upper_limit_temp != 10000)
                                     {
@@ -766,11 +766,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["axial_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["axial_lower_limit"].ToString(), out axial_lower_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["axial_lower_limit"].ToString(), out axial_lower_limit_temp)) axial_lower_limit_temp = 10000;
                                     }
                                     if (jsonDataResult_product_pivot_prodcut_list[j]["axial_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["axial_upper_limit"].ToString(), out axial_upper_limit_temp);
+                                        if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["axial_upper_limit"].ToString(), out axial_upper_limit_temp)) axial_upper_limit_temp = 10000;
                                     }
                                     if (axial_lower_limit_temp != 10000 && axial_upper_limit_temp != 10000)
                                     {
@@ -801,11 +801,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                 if (jsonDataResult_product_pivot_prodcut_list[j]["lower_limit"] != null)
                                 {
-                                    float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["lower_limit"].ToString(), out lower_limit_temp);
+                                    if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["lower_limit"].ToString(), out lower_limit_temp)) lower_limit_temp = 10000;
                                 }
                                 if (jsonDataResult_product_pivot_prodcut_list[j]["upper_limit"] != null)
                                 {
-                                    float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["upper_limit"].ToString(), out upper_limit_temp);
+                                    if (!float.TryParse(jsonDataResult_product_pivot_prodcut_list[j]["upper_limit"].ToString(), out upper_limit_temp)) upper_limit_temp = 10000;
                                 }
                                 if (lower_limit_temp != 10000 && upper_limit_temp != 10000)
                                 {

@@ -200,11 +200,11 @@ public partial class MainUIManager : MonoBehaviour
 					float rdUpper = 10000f;
 					if (resultStr[i]["rd_lower_limit"] != null)
 					{
-						float.TryParse(resultStr[i]["rd_lower_limit"].ToString(), out rdLower);
+						if (!float.TryParse(resultStr[i]["rd_lower_limit"].ToString(), out rdLower)) rdLower = 10000f;
 					}
 					if (resultStr[i]["rd_upper_limit"] != null)
 					{
-						float.TryParse(resultStr[i]["rd_upper_limit"].ToString(), out rdUpper);
+						if (!float.TryParse(resultStr[i]["rd_upper_limit"].ToString(), out rdUpper)) rdUpper = 10000f;
 					}
 					// The ends are swapped when given in reverse, so lower <= upper always holds.
 					// For example, -2 and -6 are stored as -6..-2. Equal values go through the
@@ -578,11 +578,11 @@ public partial class MainUIManager : MonoBehaviour
 									float monomerRdUpper = 10000f;
 									if (pivotProducts[p]["rd_lower_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["rd_lower_limit"].ToString(), out monomerRdLower);
+										if (!float.TryParse(pivotProducts[p]["rd_lower_limit"].ToString(), out monomerRdLower)) monomerRdLower = 10000f;
 									}
 									if (pivotProducts[p]["rd_upper_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["rd_upper_limit"].ToString(), out monomerRdUpper);
+										if (!float.TryParse(pivotProducts[p]["rd_upper_limit"].ToString(), out monomerRdUpper)) monomerRdUpper = 10000f;
 									}
 									if (monomerRdLower != 10000f && monomerRdUpper != 10000f)
 									{
@@ -603,11 +603,11 @@ public partial class MainUIManager : MonoBehaviour
 									float monomerAsUpper = 10000f;
 									if (pivotProducts[p]["as_lower_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["as_lower_limit"].ToString(), out monomerAsLower);
+										if (!float.TryParse(pivotProducts[p]["as_lower_limit"].ToString(), out monomerAsLower)) monomerAsLower = 10000f;
 									}
 									if (pivotProducts[p]["as_upper_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["as_upper_limit"].ToString(), out monomerAsUpper);
+										if (!float.TryParse(pivotProducts[p]["as_upper_limit"].ToString(), out monomerAsUpper)) monomerAsUpper = 10000f;
 									}
 									if (monomerAsLower != 10000f && monomerAsUpper != 10000f)
 									{
@@ -626,11 +626,11 @@ public partial class MainUIManager : MonoBehaviour
 									float monomerAxialUpper = 10000f;
 									if (pivotProducts[p]["axial_lower_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["axial_lower_limit"].ToString(), out monomerAxialLower);
+										if (!float.TryParse(pivotProducts[p]["axial_lower_limit"].ToString(), out monomerAxialLower)) monomerAxialLower = 10000f;
 									}
 									if (pivotProducts[p]["axial_upper_limit"] != null)
 									{
-										float.TryParse(pivotProducts[p]["axial_upper_limit"].ToString(), out monomerAxialUpper);
+										if (!float.TryParse(pivotProducts[p]["axial_upper_limit"].ToString(), out monomerAxialUpper)) monomerAxialUpper = 10000f;
 									}
 									if (monomerAxialLower != 10000f && monomerAxialUpper != 10000f)
 									{
@@ -661,11 +661,11 @@ public partial class MainUIManager : MonoBehaviour
 								float upperLimit = 10000f;
 								if (pivotProducts[p]["lower_limit"] != null)
 								{
-									float.TryParse(pivotProducts[p]["lower_limit"].ToString(), out lowerLimit);
+									if (!float.TryParse(pivotProducts[p]["lower_limit"].ToString(), out lowerLimit)) lowerLimit = 10000f;
 								}
 								if (pivotProducts[p]["upper_limit"] != null)
 								{
-									float.TryParse(pivotProducts[p]["upper_limit"].ToString(), out upperLimit);
+									if (!float.TryParse(pivotProducts[p]["upper_limit"].ToString(), out upperLimit)) upperLimit = 10000f;
 								}
 								if (lowerLimit != 10000f && upperLimit != 10000f)
 								{

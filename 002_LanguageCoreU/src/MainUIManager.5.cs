@@ -529,11 +529,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                     if (json[j]["rd_lower_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["rd_lower_limit"].ToString(), out l_limit);
+                                        if (!float.TryParse(json[j]["rd_lower_limit"].ToString(), out l_limit)) l_limit = 10000;
                                     }
                                     if (json[j]["rd_upper_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["rd_upper_limit"].ToString(), out u_limit);
+                                        if (!float.TryParse(json[j]["rd_upper_limit"].ToString(), out u_limit)) u_limit = 10000;
                                     }
                                     if (l_limit != 10000 && u_limit != 10000)
                                     {
@@ -553,11 +553,11 @@ public partial class MainUIManager : MonoBehaviour
                                     u_limit = 10000;
                                     if (json[j]["as_lower_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["as_lower_limit"].ToString(), out l_limit);
+                                        if (!float.TryParse(json[j]["as_lower_limit"].ToString(), out l_limit)) l_limit = 10000;
                                     }
                                     if (json[j]["as_upper_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["as_upper_limit"].ToString(), out u_limit);
+                                        if (!float.TryParse(json[j]["as_upper_limit"].ToString(), out u_limit)) u_limit = 10000;
                                     }
                                     if (l_limit != 10000 && u_limit != 10000)
                                     {
@@ -576,11 +576,11 @@ public partial class MainUIManager : MonoBehaviour
                                     u_limit = 10000;
                                     if (json[j]["axial_lower_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["axial_lower_limit"].ToString(), out l_limit);
+                                        if (!float.TryParse(json[j]["axial_lower_limit"].ToString(), out l_limit)) l_limit = 10000;
                                     }
                                     if (json[j]["axial_upper_limit"] != null)
                                     {
-                                        float.TryParse(json[j]["axial_upper_limit"].ToString(), out u_limit);
+                                        if (!float.TryParse(json[j]["axial_upper_limit"].ToString(), out u_limit)) u_limit = 10000;
                                     }
                                     if (l_limit != 10000 && u_limit != 10000)
                                     {
@@ -615,11 +615,11 @@ public partial class MainUIManager : MonoBehaviour
 
                                 if (json[j]["lower_limit"] != null)
                                 {
-                                    float.TryParse(json[j]["lower_limit"].ToString(), out l_limit);
+                                    if (!float.TryParse(json[j]["lower_limit"].ToString(), out l_limit)) l_limit = 10000;
                                 }
                                 if (json[j]["upper_limit"] != null)
                                 {
-                                    float.TryParse(json[j]["upper_limit"].ToString(), out u_limit);
+                                    if (!float.TryParse(json[j]["upper_limit"].ToString(), out u_limit)) u_limit = 10000;
                                 }
                                 if (l_limit != 10000 && u_limit != 10000)
                                 {

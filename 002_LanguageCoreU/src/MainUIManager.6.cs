@@ -524,11 +524,11 @@ public partial class MainUIManager : MonoBehaviour
                                     float tmprd_upper_limit = 10000f;
                                     if (tmpcollocationMonomerArray[j]["rd_lower_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["rd_lower_limit"].ToString(), out tmprd_lower_limit);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["rd_lower_limit"].ToString(), out tmprd_lower_limit)) tmprd_lower_limit = 10000f;
                                     }
                                     if (tmpcollocationMonomerArray[j]["rd_upper_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["rd_upper_limit"].ToString(), out tmprd_upper_limit);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["rd_upper_limit"].ToString(), out tmprd_upper_limit)) tmprd_upper_limit = 10000f;
                                     }
                                     if (tmprd_lower_limit != 10000f && tmprd_upper_limit != 10000f)
                                     {
@@ -547,11 +547,11 @@ public partial class MainUIManager : MonoBehaviour
                                     float tmpupper_limit1 = 10000f;
                                     if (tmpcollocationMonomerArray[j]["as_lower_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["as_lower_limit"].ToString(), out tmplower_limit1);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["as_lower_limit"].ToString(), out tmplower_limit1)) tmplower_limit1 = 10000f;
                                     }
                                     if (tmpcollocationMonomerArray[j]["as_upper_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["as_upper_limit"].ToString(), out tmpupper_limit1);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["as_upper_limit"].ToString(), out tmpupper_limit1)) tmpupper_limit1 = 10000f;
                                     }
                                     if (tmplower_limit1 != 10000f && tmpupper_limit1 != 10000f)
                                     {
@@ -570,11 +570,11 @@ public partial class MainUIManager : MonoBehaviour
                                     float tmpupper_limit2 = 10000f;
                                     if (tmpcollocationMonomerArray[j]["axial_lower_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["axial_lower_limit"].ToString(), out tmplower_limit2);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["axial_lower_limit"].ToString(), out tmplower_limit2)) tmplower_limit2 = 10000f;
                                     }
                                     if (tmpcollocationMonomerArray[j]["axial_upper_limit"] != null)
                                     {
-                                        float.TryParse(tmpcollocationMonomerArray[j]["axial_upper_limit"].ToString(), out tmpupper_limit2);
+                                        if (!float.TryParse(tmpcollocationMonomerArray[j]["axial_upper_limit"].ToString(), out tmpupper_limit2)) tmpupper_limit2 = 10000f;
                                     }
                                     if (tmplower_limit2 != 10000f && tmpupper_limit2 != 10000f)
                                     {
@@ -604,11 +604,11 @@ public partial class MainUIManager : MonoBehaviour
                                 float tmprd_upper_limit = 10000f;
                                 if (tmpcollocationMonomerArray[j]["lower_limit"] != null)
                                 {
-                                    float.TryParse(tmpcollocationMonomerArray[j]["lower_limit"].ToString(), out tmprd_lower_limit);
+                                    if (!float.TryParse(tmpcollocationMonomerArray[j]["lower_limit"].ToString(), out tmprd_lower_limit)) tmprd_lower_limit = 10000f;
                                 }
                                 if (tmpcollocationMonomerArray[j]["upper_limit"] != null)
                                 {
-                                    float.TryParse(tmpcollocationMonomerArray[j]["upper_limit"].ToString(), out tmprd_upper_limit);
+                                    if (!float.TryParse(tmpcollocationMonomerArray[j]["upper_limit"].ToString(), out tmprd_upper_limit)) tmprd_upper_limit = 10000f;
                                 }
                                 if (tmprd_lower_limit != 10000f && tmprd_upper_limit != 10000f)
                                 {

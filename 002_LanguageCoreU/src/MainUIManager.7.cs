@@ -579,11 +579,11 @@ public partial class MainUIManager : MonoBehaviour
                                     rdLimitTemp2 = 10000;
                                     if (product_pivot_prodcut[j]["rd_lower_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["rd_lower_limit"].ToString(), out rdLimitTemp1);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["rd_lower_limit"].ToString(), out rdLimitTemp1)) rdLimitTemp1 = 10000;
                                     }
                                     if (product_pivot_prodcut[j]["rd_upper_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["rd_upper_limit"].ToString(), out rdLimitTemp2);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["rd_upper_limit"].ToString(), out rdLimitTemp2)) rdLimitTemp2 = 10000;
                                     }
                                     if (rdLimitTemp1 != 10000 && rdLimitTemp2 != 10000)
                                     {
@@ -602,11 +602,11 @@ public partial class MainUIManager : MonoBehaviour
                                     asLimitTemp2 = 10000;
                                     if (product_pivot_prodcut[j]["as_lower_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["as_lower_limit"].ToString(), out asLimitTemp1);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["as_lower_limit"].ToString(), out asLimitTemp1)) asLimitTemp1 = 10000;
                                     }
                                     if (product_pivot_prodcut[j]["as_upper_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["as_upper_limit"].ToString(), out asLimitTemp2);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["as_upper_limit"].ToString(), out asLimitTemp2)) asLimitTemp2 = 10000;
                                     }
                                     if (asLimitTemp1 != 10000 && asLimitTemp2 != 10000)
                                     {
@@ -625,11 +625,11 @@ public partial class MainUIManager : MonoBehaviour
                                     axialLimitTemp2 = 10000;
                                     if (product_pivot_prodcut[j]["axial_lower_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["axial_lower_limit"].ToString(), out axialLimitTemp1);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["axial_lower_limit"].ToString(), out axialLimitTemp1)) axialLimitTemp1 = 10000;
                                     }
                                     if (product_pivot_prodcut[j]["axial_upper_limit"] != null)
                                     {
-                                        float.TryParse(product_pivot_prodcut[j]["axial_upper_limit"].ToString(), out axialLimitTemp2);
+                                        if (!float.TryParse(product_pivot_prodcut[j]["axial_upper_limit"].ToString(), out axialLimitTemp2)) axialLimitTemp2 = 10000;
                                     }
                                     if (axialLimitTemp1 != 10000 && axialLimitTemp2 != 10000)
                                     {
@@ -657,11 +657,11 @@ public partial class MainUIManager : MonoBehaviour
                                 rdLimitTemp2 = 10000;
                                 if (product_pivot_prodcut[j]["lower_limit"] != null)
                                 {
-                                    float.TryParse(product_pivot_prodcut[j]["lower_limit"].ToString(), out rdLimitTemp1);
+                                    if (!float.TryParse(product_pivot_prodcut[j]["lower_limit"].ToString(), out rdLimitTemp1)) rdLimitTemp1 = 10000;
                                 }
                                 if (product_pivot_prodcut[j]["upper_limit"] != null)
                                 {
-                                    float.TryParse(product_pivot_prodcut[j]["upper_limit"].ToString(), out rdLimitTemp2);
+                                    if (!float.TryParse(product_pivot_prodcut[j]["upper_limit"].ToString(), out rdLimitTemp2)) rdLimitTemp2 = 10000;
                                 }
                                 if (rdLimitTemp1 != 10000 && rdLimitTemp2 != 10000)
                                 {

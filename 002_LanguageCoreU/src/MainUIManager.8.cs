@@ -584,12 +584,12 @@ public partial class MainUIManager : MonoBehaviour {
 
                                     if (jsonData[index_c]["as_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["as_lower_limit"].ToString(), out as_lower_limit);
+                                        if (!float.TryParse(jsonData[index_c]["as_lower_limit"].ToString(), out as_lower_limit)) as_lower_limit = 10000f;
                                     }
 
                                     if (jsonData[index_c]["as_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["as_upper_limit"].ToString(), out as_upper_limit);
+                                        if (!float.TryParse(jsonData[index_c]["as_upper_limit"].ToString(), out as_upper_limit)) as_upper_limit = 10000f;
                                     }
 
                                     if (as_lower_limit != 10000f && as_upper_limit != 10000f)
@@ -613,12 +613,12 @@ public partial class MainUIManager : MonoBehaviour {
 
                                     if (jsonData[index_c]["axial_lower_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["axial_lower_limit"].ToString(), out axial_lower_limit);
+                                        if (!float.TryParse(jsonData[index_c]["axial_lower_limit"].ToString(), out axial_lower_limit)) axial_lower_limit = 10000f;
                                     }
 
                                     if (jsonData[index_c]["axial_upper_limit"] != null)
                                     {
-                                        float.TryParse(jsonData[index_c]["axial_upper_limit"].ToString(), out axial_upper_limit);
+                                        if (!float.TryParse(jsonData[index_c]["axial_upper_limit"].ToString(), out axial_upper_limit)) axial_upper_limit = 10000f;
                                     }
 
                                     if (axial_lower_limit != 10000f && axial_upper_limit != 10000f)
@@ -654,12 +654,12 @@ public partial class MainUIManager : MonoBehaviour {
 
                                 if (jsonData[index_c]["lower_limit"] != null)
                                 {
-                                    float.TryParse(jsonData[index_c]["lower_limit"].ToString(), out rd_lower_limit);
+                                    if (!float.TryParse(jsonData[index_c]["lower_limit"].ToString(), out rd_lower_limit)) rd_lower_limit = 10000f;
                                 }
 
                                 if (jsonData[index_c]["upper_limit"] != null)
                                 {
-                                    float.TryParse(jsonData[index_c]["upper_limit"].ToString(), out rd_upper_limit);
+                                    if (!float.TryParse(jsonData[index_c]["upper_limit"].ToString(), out rd_upper_limit)) rd_upper_limit = 10000f;
                                 }
 
                                 if (rd_lower_limit != 10000f && rd_upper_limit != 10000f)
