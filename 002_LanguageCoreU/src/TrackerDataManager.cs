@@ -1,5 +1,5 @@
 /*
- * Keeps the face tracker's latest feature points for the order request (OrderManager.4.cs). data
+ * Keeps the face tracker's latest feature points for the order request (OrderManager.SubmitOrder.cs). data
  * lists the points as (group, index) pairs; while the tracker follows a face, every frame copies
  * their 2D image positions (two floats per point), 3D positions (three per point) and 3D positions
  * relative to the face (three per point) in the same order.

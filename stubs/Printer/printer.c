@@ -9,7 +9,7 @@
  * Environment:
  *   PRINTER_OUT     file the bytes are appended to (default "printer.out" in the current directory).
  *   PRINTER_RESULT  when set, its number is answered instead of 1 (e.g. 54: out of paper or cover
- *                   open, the failure MainUIManager.12.cs handles).
+ *                   open, the failure MainUIManager.UpdateAndReplenishment.cs handles).
  *
  * The C# signature passes only the array, no length. The runtime pins a byte[] and hands over the
  * address of its first element; the element count sits in the array header just before it (Mono:

@@ -11,9 +11,9 @@ public partial class ShopCartManager : MonoBehaviour
 {
     /// <summary>
     /// Opens the cart-row edit panel for the item (intValue of length 1) or for the bundle part
-    /// intValue[1] (length 2). The panel works on a deep copy of the row: the private handlers of
-    /// ShopCartManager.4-9 write into the copy, the Sure button hands it to callback, and the close
-    /// button drops it, so the row changes only on Sure.
+    /// intValue[1] (length 2). The panel works on a deep copy of the row: the panel's private
+    /// handlers write into the copy, the Sure button hands it to callback, and the close button
+    /// drops it, so the row changes only on Sure.
     /// </summary>
     public void ShopCartAttributePanelAttribute(Commodity_OrderMonomer commodity_OrderMonomer, int[] intValue, Action<Commodity_OrderMonomer> callback)
     {
