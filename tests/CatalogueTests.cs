@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// Browsing the catalogue at the TARSIER kiosk: categories, paging, sorting, filters, the detail pages, comments and
-/// bundle items, as a customer goes through them (issue 8).
+/// bundle items, as a customer goes through them.
 /// </summary>
 public class CatalogueTests
 {

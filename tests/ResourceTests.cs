@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6: images and their cache, countdowns on the player loop's clock, try-on models; through the
+// Images and their cache, countdowns on the player loop's clock, try-on models; through the
 // first commit's callers in the scene as the player loads it.
 public class ResourceTests
 {

@@ -15,7 +15,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 11: restocking, the COM port choice, sharing, language, the help and more menus, the session, and the
+// Restocking, the COM port choice, sharing, language, the help and more menus, the session, and the
 // public calls nothing in the kiosk calls; through the scene as the player loads it.
 public class SessionTests
 {

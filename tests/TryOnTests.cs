@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 9: 3D try-on and its colours, the contrast of four, 2D photo try-on, one-key try-on, face-shape
+// 3D try-on and its colours, the contrast of four, 2D photo try-on, one-key try-on, face-shape
 // recommendation, pupil distance and the exhibition screen, through the scene as the player loads it.
 public class TryOnTests
 {

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// What the kiosk's Unity scene gives the scripts: its objects by the names the code looks up, with
-/// their components. The engine stand-in fills the serialized fields and runs Awake/Start (PLAN.md "The scene").
+/// their components. The engine stand-in fills the serialized fields and runs Awake/Start.
 /// The player and the tests load the scene only through here.
 /// </summary>
 public static class KioskScene

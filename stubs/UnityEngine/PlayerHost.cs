@@ -29,7 +29,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		// The same as a placeholder (PLAN.md "The scene" 3): it answers missing Find/GetComponent as the scene's own children would.
+		// The same as a placeholder: it answers missing Find/GetComponent as the scene's own children would.
 		public static GameObject CreateScenePlaceholder(string name, Transform parent, params Type[] components)
 		{
 			PlayerLoop.s_Loading = true;

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Unity engine: what a scene would give the scripts' serialized fields (PLAN.md "The scene").
+// Part of the stand-in for the Unity engine: what a scene would give the scripts' serialized fields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
