@@ -405,12 +405,7 @@ public class AccountManager : MonoBehaviour
                     {
                         if (this != null && LoginLogo != null)
                         {
-                            Texture oldTexture = LoginLogo.GetComponent<RawImage>().texture;
-                            if (oldTexture != null && oldTexture != logoIcon && oldTexture != texture)
-                            {
-                                Destroy(oldTexture);
-                            }
-                            LoginLogo.GetComponent<RawImage>().texture = texture;
+                            SetLoginLogoTexture(texture);
 
                             float width = texture.width;
                             float height = texture.height;
@@ -452,6 +447,19 @@ public class AccountManager : MonoBehaviour
     
     }
 
+    /// <summary>
+    /// Shows a loaded logo, destroying the one it replaces unless that is the built-in icon.
+    /// </summary>
+    private void SetLoginLogoTexture(Texture2D texture)
+    {
+        Texture oldTexture = LoginLogo.GetComponent<RawImage>().texture;
+        if (oldTexture != null && oldTexture != logoIcon && oldTexture != texture)
+        {
+            Destroy(oldTexture);
+        }
+        LoginLogo.GetComponent<RawImage>().texture = texture;
+    }
+
     private void reqLoadDalravexZallaVexIcon()
     {
         if(File.Exists(Logo_Image + "/" + MainManager.Instance.resourceManager.EncryptForMD5("dalravexZallaVex")))
@@ -462,12 +470,7 @@ public class AccountManager : MonoBehaviour
                 {
                     if (this != null && LoginLogo != null)
                     {
-                        Texture oldTexture = LoginLogo.GetComponent<RawImage>().texture;
-                        if (oldTexture != null && oldTexture != logoIcon && oldTexture != texture)
-                        {
-                            Destroy(oldTexture);
-                        }
-                        LoginLogo.GetComponent<RawImage>().texture = texture;
+                        SetLoginLogoTexture(texture);
 
                         float width = texture.width;
                         float height = texture.height;

@@ -1845,16 +1845,25 @@ public class CommentMainManager : MonoBehaviour
     private Coroutine comment_scrollWait;
 
     /// <summary>
+    /// Starts a tab's load-more wait in place of any wait still running, so a burst of scroll
+    /// events loads the next page once.
+    /// </summary>
+    private void RestartScrollWait(IEnumerator wait)
+    {
+        if (comment_scrollWait != null)
+        {
+            StopCoroutine(comment_scrollWait);
+        }
+        comment_scrollWait = StartCoroutine(wait);
+    }
+
+    /// <summary>
     /// 全部评论向上滚动触发
     /// </summary>
     public void CommentAll_ScrollBarValueChangedEventTrigger()
     {
         // The wait restarts on every value change, and the top button is updated immediately.
-        if (comment_scrollWait != null)
-        {
-            StopCoroutine(comment_scrollWait);
-        }
-        comment_scrollWait = StartCoroutine(CommentAll_ScrollBarValueChangedIEnumerator());
+        RestartScrollWait(CommentAll_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_all != null)
         {
@@ -1911,11 +1920,7 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentGood_ScrollBarValueChangedEventTrigger()
     {
-        if (comment_scrollWait != null)
-        {
-            StopCoroutine(comment_scrollWait);
-        }
-        comment_scrollWait = StartCoroutine(CommentGood_ScrollBarValueChangedIEnumerator());
+        RestartScrollWait(CommentGood_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_good != null)
         {
@@ -1963,11 +1968,7 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentPoor_ScrollBarValueChangedEventTrigger()
     {
-        if (comment_scrollWait != null)
-        {
-            StopCoroutine(comment_scrollWait);
-        }
-        comment_scrollWait = StartCoroutine(CommentPoor_ScrollBarValueChangedIEnumerator());
+        RestartScrollWait(CommentPoor_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_poor != null)
         {
@@ -2015,11 +2016,7 @@ public class CommentMainManager : MonoBehaviour
     /// </summary>
     public void CommentImg_ScrollBarValueChangedEventTrigger()
     {
-        if (comment_scrollWait != null)
-        {
-            StopCoroutine(comment_scrollWait);
-        }
-        comment_scrollWait = StartCoroutine(CommentImg_ScrollBarValueChangedIEnumerator());
+        RestartScrollWait(CommentImg_ScrollBarValueChangedIEnumerator());
 
         if (ScrollBarTop_img != null)
         {

@@ -435,27 +435,7 @@ public partial class OrderManager : MonoBehaviour {
 					}
 				}catch (Exception ex) {
 					Debug.Log(ex.ToString());
-					if (!hasApplePay) {
-						if (Wechat_Error != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error.text = "订单二维码获取失败";
-								Wechat_Error.fontSize = 27;
-							} else {
-								Wechat_Error.text = "Sorry,your request for the order QR code is failed";
-								Wechat_Error.fontSize = 15;
-							}
-						}
-					} else {
-						if (Wechat_Error_Template2 != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error_Template2.text = "订单二维码获取失败";
-								Wechat_Error_Template2.fontSize = 27;
-							} else {
-								Wechat_Error_Template2.text = "Sorry,your request for the order QR code is failed";
-								Wechat_Error_Template2.fontSize = 15;
-							}
-						}
-					}
+					ShowQrcodeError();
 				}
 				www.Dispose ();
 			} else {
@@ -466,34 +446,27 @@ public partial class OrderManager : MonoBehaviour {
 				if(reqTime > 0) {
 					StartCoroutine(getWechatQrcode(order_id,qrcode,current_QrcodeTemplate,reqTime));
 				} else if (current_QrcodeTemplate == QrcodeTemplateTypeMananger.SCANCODE_PAYMENT) {
-					if (!hasApplePay) {
-						if (Wechat_Error != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error.text = "订单二维码获取失败";
-								// Chinese uses a larger font than the longer English sentence,
-								// which is set at 15 so it fits the same label.
-								Wechat_Error.fontSize = 27;
-							} else {
-								Wechat_Error.text = "Sorry,your request for the order QR code is failed";
-                Wechat_Error.fontSize = 15;
-							}
-						}
-					}else{
-						if (Wechat_Error_Template2 != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error_Template2.text = "订单二维码获取失败";
-								Wechat_Error_Template2.fontSize = 27;
-							} else {
-								Wechat_Error_Template2.text = "Sorry,your request for the order QR code is failed";
-                Wechat_Error_Template2.fontSize = 15;
-							}
-						}
-					}
+					ShowQrcodeError();
 				}
 			}
 		}
 	}
 	
+	// Shows the failed-QR-code message on the label of the template in use. Chinese uses a larger
+	// font than the longer English sentence, which is set at 15 so it fits the same label.
+	private void ShowQrcodeError() {
+		Text label = hasApplePay ? Wechat_Error_Template2 : Wechat_Error;
+		if (label != null) {
+			if (LanguageCore.Instance.Language.language == "Chinese") {
+				label.text = "订单二维码获取失败";
+				label.fontSize = 27;
+			} else {
+				label.text = "Sorry,your request for the order QR code is failed";
+				label.fontSize = 15;
+			}
+		}
+	}
+
 	//加载微信支付二维码
 	private IEnumerator reqDownloadVendorWechatImage(string url,int reqTime = 10) {
 		WWW www = new WWW (url);
@@ -579,27 +552,7 @@ public partial class OrderManager : MonoBehaviour {
 				if(reqTime > 0) {
 					StartCoroutine(reqDownloadOrderWechatImage(url,reqTime));
 				} else {
-					if(!hasApplePay) {
-						if (Wechat_Error != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error.text = "订单二维码获取失败";
-								Wechat_Error.fontSize = 27;
-							} else {
-								Wechat_Error.text = "Sorry,your request for the order QR code is failed";
-                Wechat_Error.fontSize = 15;
-							}
-						}
-					}else{
-						if (Wechat_Error_Template2 != null) {
-							if (LanguageCore.Instance.Language.language == "Chinese") {
-								Wechat_Error_Template2.text = "订单二维码获取失败";
-								Wechat_Error_Template2.fontSize = 27;
-							} else {
-								Wechat_Error_Template2.text = "Sorry,your request for the order QR code is failed";
-                Wechat_Error_Template2.fontSize = 15;
-							}
-						}
-					}
+					ShowQrcodeError();
 				}
 			}
 		}
