@@ -319,6 +319,15 @@ public class OrderTests
 				Assert.Equal(new[] { 15, 0, 10 }, Shipments(k).OrderBy(s => s == 15 ? -1 : s));
 				Assert.Contains("退款金额：<color=red>￥399.00</color>", k.UI.RefundNoticeContent.text);
 				Assert.Equal("refunded", (string)JsonMapper.ToObject(k.Server.Get("/orders"))[0]["status"]);
+
+				// a reply that is an error page, or a refund without its details, shows the failure view
+				foreach (string reply in new[] { "<html>502 Bad Gateway</html>", "{\"result_code\":\"refund_success\"}" })
+				{
+					k.UI.RefundNoticeToast_open(reply);
+					k.Do("wait 4");
+					Assert.True(k.UI.Button_error_again.gameObject.activeSelf);
+					Assert.False(k.UI.RefundNoticeContent.gameObject.activeSelf);
+				}
 			}
 		}
 		finally { Environment.SetEnvironmentVariable("PCOMM_FAIL_AISLES", null); }
@@ -348,6 +357,17 @@ public class OrderTests
 			finally { Environment.SetEnvironmentVariable("PRINTER_RESULT", null); }
 			PlayerHost.Run(1);
 			Assert.Equal("打印机缺纸或者盖子打开了", (string)JsonMapper.ToObject(k.Server.Get("/orders"))[0]["pos"][0]);
+
+			// a receipt reply that is not JSON is reported as a failed print, not left printing
+			k.Do("call MainUIManager.PrintFailure_sure");
+			string voucher = ConstManager.Url_pay_result_data;
+			ConstManager.Url_pay_result_data = k.Server.Url + "/img/receipt.png";
+			try
+			{
+				k.Do("call MainUIManager.VoucherToastPanel_write");
+				k.RunUntil(() => k.UI.PrintFailureToastPanel.activeSelf);
+			}
+			finally { ConstManager.Url_pay_result_data = voucher; }
 		}
 	}
 }

@@ -87,19 +87,21 @@ public partial class MainUIManager : MonoBehaviour
                 RefundNoticeRawImage.gameObject.SetActive(true);
 
                 // The response string is parsed only after the content and image views are shown.
-                // A non-success result then hides them again through RefundNoticeLoadFail.
-                JsonData refundNotice = JsonMapper.ToObject(str);
-                if (((IDictionary)refundNotice).Contains("result_code"))
+                // A reply that is not a JSON object, or a non-success result, then hides them again
+                // through RefundNoticeLoadFail.
+                JsonData refundNotice = null;
+                try { refundNotice = JsonMapper.ToObject(str); } catch (Exception) { }
+                if (refundNotice != null && refundNotice.IsObject && ((IDictionary)refundNotice).Contains("result_code"))
                 {
                     if (refundNotice["result_code"].ToString() == "refund_success")
                     {
 
                         // Three conditions must all hold to show details: result_code is present,
-                        // it equals "refund_success", and refund_detail is not null. Every other
-                        // path leads to the failure view.
-                        if (refundNotice["refund_detail"] != null)
+                        // it equals "refund_success", and refund_detail is present and not null.
+                        // Every other path leads to the failure view.
+                        if (((IDictionary)refundNotice).Contains("refund_detail") && refundNotice["refund_detail"] != null)
                         {
-                            if (refundNotice["refund_detail"]["img"] != null)
+                            if (((IDictionary)refundNotice["refund_detail"]).Contains("img") && refundNotice["refund_detail"]["img"] != null)
                             {
                                 // The downloaded texture replaces the placeholder assigned at open
                                 // time. If the download does not finish, the placeholder stays.

@@ -870,10 +870,10 @@ public partial class MainUIManager : MonoBehaviour
             {
                 if (callback_str != null)
                 {
-                    // A body that is not valid JSON throws here. No try/catch surrounds this call,
-                    // unlike SubmitReplenishmentDataCallBack.
-                    JsonData jsonData = JsonMapper.ToObject(callback_str);
-                    if (((IDictionary)jsonData).Contains("result_code"))
+                    // A body that is not a JSON object is reported like one without result_code.
+                    JsonData jsonData = null;
+                    try { jsonData = JsonMapper.ToObject(callback_str); } catch (Exception) { }
+                    if (jsonData != null && jsonData.IsObject && ((IDictionary)jsonData).Contains("result_code"))
                     {
                         if (jsonData["result_code"].ToString() == "get_payResultData_success")
                         {
