@@ -412,7 +412,7 @@ public class SessionTests
 	}
 
 	[Fact]
-	public void TheMoreMenuSwitchesTheTryOnModesForGlassesOnlyAndClosesAfterThreeSeconds()
+	public void TheMoreMenuSwitchesTheTryOnModesForGlassesAndContrastForColouredLensesAndClosesAfterThreeSeconds()
 	{
 		using (var k = new Kiosk())
 		{
@@ -447,6 +447,13 @@ public class SessionTests
 			Assert.True(menu.activeSelf);
 			k.Do("wait 3");
 			Assert.False(menu.activeSelf);
+
+			// coloured contact lenses: only the contrast button works
+			k.Do("click CSharpManager/BeautyContactLensesButton");
+			k.Do("click MainUI/MoreFunctionPanelCtrl");
+			Assert.Equal(Color.gray, GameObject.Find("MainUI/MoreFunctionPanelCtrl/MoreMenuButton1").GetComponent<Text>().color);
+			k.Do("click MainUI/MoreFunctionPanelCtrl/MoreMenuButton3");
+			Assert.Equal(TryTypeManager.MoreTry, k.Main.TryTypeState);
 		}
 	}
 	#endregion

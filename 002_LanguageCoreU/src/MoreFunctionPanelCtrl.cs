@@ -160,11 +160,13 @@ public class MoreFunctionPanelCtrl : MonoBehaviour {
             else
             {
                 isOpen              = true;
-                // The menu works only for the three glasses categories; isUse is set only when the
-                // menu opens, so it keeps that value until the next open.
+                // The menu works for the three glasses categories, and its contrast button also for
+                // coloured contact lenses; isUse is set only when the menu opens, so it keeps that
+                // value until the next open.
                 if(MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType0 ||
                    MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType1 ||
-                   MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2 )
+                   MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.GlassesType2 ||
+                   MainManager.Instance.classification_commodityEntityType == ClassificationTypeManager.BeautyContactLenses )
                 {
                     isUse       = true;
                 }
@@ -231,8 +233,7 @@ public class MoreFunctionPanelCtrl : MonoBehaviour {
                 // Dark grey marks a usable button and grey a disabled one.
                 if ( isUse == true )
                 {
-                    // isUse already excludes contact lenses here, so in practice this branch
-                    // always picks dark grey.
+                    // Coloured contact lenses grey out buttons 1 and 2 and keep only contrast.
                     if (MainManager.Instance.classification_commodityEntityType != ClassificationTypeManager.BeautyContactLenses)
                     {
                         MoreMenuButton1.GetComponent<Text>().color      = new Color(40f / 255f, 40f / 255f, 40f / 255f);
