@@ -99,6 +99,8 @@ public class DeviceTests
 		{
 			k.Login();
 			k.Do("wait 0.1");   // PCCOMM, added at login, starts: it opens COM.txt's port and its reader
+			k.Main.pccomm.comSendMessge(0x14, 0x30, 0x30);   // a frame before any vend: the drop sensor's "nothing dropped"
+			Thread.Sleep(200);
 
 			Assert.Equal(ReceiveMessType.outGoods, Vend(k, "11").Last());
 		}

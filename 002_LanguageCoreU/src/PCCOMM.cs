@@ -388,7 +388,7 @@ public class PCCOMM : MonoBehaviour {
     }
 
     private bool isOutGooded;
-    private Action<string, ReceiveMessType> command_callback;
+    private Action<string, ReceiveMessType> command_callback = delegate { };
     static bool error = false; 
     private System.Threading.Timer threadTimer;
     private static Dictionary<string, int> jm;
@@ -464,8 +464,7 @@ public class PCCOMM : MonoBehaviour {
                 receiveMessage = ReceiveMessType.outGoodsPlaneStatusNormal;
                 // Starts a 1 s status poll; the replaced timer is not disposed.
                 threadTimer = new System.Threading.Timer(checkRunStatus, null, 1000, 1000);
-                // command_callback must already be set by checkControllPlane, or this throws on
-                // the reader thread.
+                // Until checkControllPlane sets command_callback, a frame reaches an empty one.
                 command_callback(status, receiveMessage);
                 break;
             case outGoodsPlaneError:
