@@ -96,7 +96,7 @@ public class TryAreaManager : MonoBehaviour
                 // every press, so a third quick press pairs with the second and fires again.
                 if (t2 - t1 < 0.32)
                 {
-                    if(EventSystem.current.IsPointerOverGameObject())
+                    if(EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
                     { //点击到UI界面
                         pointerEvent.position = Input.mousePosition;
                         pointerRaycast.Clear();
@@ -129,10 +129,10 @@ public class TryAreaManager : MonoBehaviour
     float t1;
     float t2;
     /// <summary>
-    /// Selection, pinch scaling, swipe material changes and the tracking-loss reset all run here at
-    /// the fixed physics rate, not once per rendered frame.
+    /// Selection, pinch scaling, swipe material changes and the tracking-loss reset all run here once
+    /// per rendered frame, after Update, so each press and release is seen exactly once.
     /// </summary>
-    void FixedUpdate()
+    void LateUpdate()
     {
         // Nothing is handled while the main state is InLogin, including the tracking-loss reset.
         if (MainManager.Instance.MainState == MainStateStep.InLogin)
@@ -142,7 +142,7 @@ public class TryAreaManager : MonoBehaviour
         // When the pointer is over UI, input goes on only if the topmost raycast hit is TryPanel.
         // If the pointer is over UI but the raycast returns no hits, the code falls through and
         // input is still handled.
-        if (EventSystem.current.IsPointerOverGameObject())
+        if (EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
         { //点击到UI界面
             pointerEvent.position = Input.mousePosition;
             pointerRaycast.Clear();
@@ -978,8 +978,7 @@ public class TryAreaManager : MonoBehaviour
             {
                 if (TrackOffTime > 0)
                 {
-                    // Called from FixedUpdate, so Time.deltaTime here is the fixed timestep and
-                    // the 2 seconds are counted in fixed steps.
+                    // Called once a frame, so the 2 seconds are counted in frame times.
                     TrackOffTime -= Time.deltaTime;
                 }
                 else {

@@ -74,9 +74,9 @@ namespace UnityEngine.EventSystems
 			}
 			raycastResults.Reverse();
 		}
-		// Whether the pointer is over a UI object. On the kiosk's touch screen there is a pointer only while
-		// a finger (or the mouse button) is down.
-		public bool IsPointerOverGameObject()
+		// Whether the pointer (the mouse, -1, or a finger's id) is over a UI object. On the kiosk's touch
+		// screen there is a pointer only while a finger (or the mouse button) is down.
+		public bool IsPointerOverGameObject(int pointerId = -1)
 		{
 			if (!Input.GetMouseButton(0) && Input.touchCount == 0) return false;
 			var hits = new List<RaycastResult>();
